@@ -235,4 +235,28 @@ namespace CS02
         public double[] UserInputData;          // ユーザー入力した値
         public int[] UserInputFlag;             // ユーザーがページ毎の値を入力したのか 0=未、1=入力済み
     };
+
+    /// <summary>
+    /// 測定項目の表示ON/OFF 添字（AirEnvOnOffFileClass）
+    /// </summary>
+    public enum Status_Code_Displayed
+    {
+        CO_PPM_Status,                  // ＣＯ
+        CO2_PPM_Status,                 // ＣＯ２
+        Temperature_C_Status,           // 温度
+        Humidity_Rh_Status,             // 湿度
+        PM2_5_Status,                   // ＰＭ２．５
+        PM10_Status,                    // ＰＭ１０
+        Formaldehyde_Mg_M_3_Status,     // ホルムアルデヒド
+        Light_Lm_M_2_Status,            // 照度
+        Noise_Dba_Status,               // 騒音
+        Radiation_C_Status,             // 輻射温度
+        PMV_Status,                     // ＰＭＶ
+        PPD_Status                      // ＰＰＤ
+    };
+
+    /// <summary>
+    /// 測定項目 ON/OFF（値が０の場合有効でない）
+    /// </summary>
+    public enum AIR_ENV_ON_OFF { OFF, ON };
 }

@@ -1939,7 +1939,6 @@ namespace CS02
             // serialPort1
             //
             this.serialPort1.BaudRate = 115200;
-            this.serialPort1.DiscardNull = true;
             this.serialPort1.PortName = "COM3";
             this.serialPort1.ReadTimeout = 0;
             this.serialPort1.DataReceived += new SerialDataReceivedEventHandler(this.serialPort1_DataReceived);
@@ -1949,7 +1948,6 @@ namespace CS02
             // serialPort2
             //
             this.serialPort2.BaudRate = 115200;
-            this.serialPort2.DiscardNull = true;
             this.serialPort2.ReadTimeout = 0;
             this.serialPort2.DataReceived += new SerialDataReceivedEventHandler(this.serialPort2_DataReceived);
             //

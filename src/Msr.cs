@@ -97,6 +97,24 @@ namespace CS02
 		public static Object LockCOReadExitFlag = new Object();
 		public static bool CO2ReadExitFlag = false; //CO2スレッド終了フラグ
 		public static Object LockCO2ReadExitFlag = new Object();
+
+        /// <summary>
+        /// センサ制御ボード送信コマンド（ReadMeasureData = 0 : MD）
+        /// </summary>
+        public enum Rx630SendCmdClass
+        {
+            ReadMeasureData,            // MD 測定値
+            ReadInfomation,             // RI ID番号
+            ReadAtmosphericPressure,    // RA 大気圧
+            WriteAtmosphericPressure,   // WA 大気圧
+            ReadCalibWC,                // RC CO2校正情報
+            WriteCalibWC,               // WC CO2校正情報
+            ReadCalibWM,                // RM CO校正情報
+            WriteCalibWM,               // WM CO校正情報
+            ReadPulseRatio,             // RQ パーティクル数補正係数
+            ReadCalibWS,                // RS 汎用センサ校正情報
+            WriteCalibWS                // WS 汎用センサ校正情報
+        }
     }
 
     /// <summary>

@@ -1,0 +1,209 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace CS02
+{
+    /// <summary>
+    /// 粉じん計 FULL確認の準備画面
+    /// </summary>
+    public class FormNo36_4 : Form
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.PictureBox MenuJump;
+        private System.Windows.Forms.PictureBox BackJump;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Button CancelBtn;
+        private System.Windows.Forms.Button NextBtn;
+        private Screen1Class Screen1;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormNo36_4));
+            this.MenuJump = new System.Windows.Forms.PictureBox();
+            this.BackJump = new System.Windows.Forms.PictureBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.CancelBtn = new System.Windows.Forms.Button();
+            this.NextBtn = new System.Windows.Forms.Button();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // MenuJump
+            // 
+            this.MenuJump.BackColor = System.Drawing.Color.FromArgb(0, 18, 59);
+            this.MenuJump.Image = ((System.Drawing.Image)(resources.GetObject("MenuJump.Image")));
+            this.MenuJump.Location = new System.Drawing.Point(50, 0);
+            this.MenuJump.Name = "MenuJump";
+            this.MenuJump.Size = new System.Drawing.Size(50, 50);
+            this.MenuJump.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.MenuJump.Click += new System.EventHandler(this.MenuJump_Click);
+            // 
+            // BackJump
+            // 
+            this.BackJump.BackColor = System.Drawing.Color.FromArgb(0, 18, 59);
+            this.BackJump.Image = ((System.Drawing.Image)(resources.GetObject("BackJump.Image")));
+            this.BackJump.Location = new System.Drawing.Point(0, 0);
+            this.BackJump.Name = "BackJump";
+            this.BackJump.Size = new System.Drawing.Size(50, 50);
+            this.BackJump.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.BackJump.Click += new System.EventHandler(this.BackJump_Click);
+            // 
+            // label1
+            // 
+            this.label1.Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
+            this.label1.ForeColor = System.Drawing.Color.Blue;
+            this.label1.Location = new System.Drawing.Point(47, 85);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(388, 34);
+            this.label1.Text = "粉じん計 FULL確認";
+            // 
+            // label2
+            // 
+            this.label2.Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
+            this.label2.ForeColor = System.Drawing.Color.Blue;
+            this.label2.Location = new System.Drawing.Point(22, 143);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(754, 115);
+            this.label2.Text = "粉じん測定口からZERO確認用ゴムキャップを外して、感度チェックレバーを「FULL」側にしてください。";
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(235, 241, 255);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Location = new System.Drawing.Point(3, 54);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(794, 375);
+            // 
+            // CancelBtn
+            // 
+            this.CancelBtn.BackColor = System.Drawing.Color.Red;
+            this.CancelBtn.Font = new System.Drawing.Font("ＭＳ ゴシック", 16F, System.Drawing.FontStyle.Bold);
+            this.CancelBtn.ForeColor = System.Drawing.Color.White;
+            this.CancelBtn.Location = new System.Drawing.Point(80, 432);
+            this.CancelBtn.Name = "CancelBtn";
+            this.CancelBtn.Size = new System.Drawing.Size(109, 46);
+            this.CancelBtn.TabIndex = 0;
+            this.CancelBtn.Text = "中止";
+            this.CancelBtn.Click += new System.EventHandler(this.CancelBtn_Click);
+            // 
+            // NextBtn
+            // 
+            this.NextBtn.BackColor = System.Drawing.Color.LimeGreen;
+            this.NextBtn.Font = new System.Drawing.Font("ＭＳ ゴシック", 16F, System.Drawing.FontStyle.Bold);
+            this.NextBtn.ForeColor = System.Drawing.Color.White;
+            this.NextBtn.Location = new System.Drawing.Point(615, 432);
+            this.NextBtn.Name = "NextBtn";
+            this.NextBtn.Size = new System.Drawing.Size(109, 46);
+            this.NextBtn.TabIndex = 1;
+            this.NextBtn.Text = "次へ";
+            this.NextBtn.Click += new System.EventHandler(this.NextBtn_Click);
+            // 
+            // FormNo36_4
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.FromArgb(0, 18, 59);
+            this.ClientSize = new System.Drawing.Size(800, 480);
+            this.ControlBox = false;
+            this.Controls.Add(this.NextBtn);
+            this.Controls.Add(this.CancelBtn);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.MenuJump);
+            this.Controls.Add(this.BackJump);
+            this.Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "FormNo36_4";
+            this.Text = "FormNo36_4";
+            this.TopMost = true;
+            this.Load += new System.EventHandler(this.FormNo36_4_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormNo36_4_Closing);
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        public FormNo36_4()
+        {
+            InitializeComponent();
+        }
+
+        private void FormNo36_4_Load(object sender, EventArgs e)
+        {
+            Screen1 = new Screen1Class();
+            Screen1.Init("粉じん計 校正", this);
+        }
+
+        private void FormNo36_4_Closing(object sender, CancelEventArgs e)
+        {
+            Screen1.DeInit();
+            Screen1 = null;
+            GC.Collect();
+        }
+
+        //【中止】
+        private void CancelBtn_Click(object sender, EventArgs e)
+        {
+            if (Msr.KeyPushEnable == false)
+                return;
+            Screen1.KeyClickSound();
+
+            Form f = new FormNo33();
+            f.Show();
+            this.SendToBack();
+            Close();
+        }
+
+        //【次へ】
+        private void NextBtn_Click(object sender, EventArgs e)
+        {
+            if (Msr.KeyPushEnable == false)
+                return;
+            Screen1.KeyClickSound();
+
+            Form f = new FormNo36_5();
+            f.Show();
+            this.SendToBack();
+            Close();
+        }
+
+        //【メニューボタン】
+        private void MenuJump_Click(object sender, EventArgs e)
+        {
+            if (Msr.KeyPushEnable == false)
+                return;
+            Screen1.KeyClickSound();
+
+            Form f = new FormNo2();
+            f.Show();
+            this.SendToBack();
+            Close();
+        }
+
+        //【戻るボタン】
+        private void BackJump_Click(object sender, EventArgs e)
+        {
+            if (Msr.KeyPushEnable == false)
+                return;
+            Screen1.KeyClickSound();
+
+            Form f = new FormNo36_2();
+            f.Show();
+            this.SendToBack();
+            Close();
+        }
+    }
+}
