@@ -719,6 +719,7 @@ namespace CS02
             OpeFileClass OpeFile = new OpeFileClass();
             // The per-location, round and building files are written before the completion checks,
             // so the cancellation is on storage whatever happens in the dialogs.
+            Msr.Ope.FloorName = Msr.Bl2.FloorName[Msr.FloorNum];    //中止した場所の階名
             OpeFile.FileWrite(Msr.BuilCurrentNum, Msr.FloorNum);
             OpmFileClass OpmFile = new OpmFileClass();
             OpmFile.FileWrite(Msr.BuilCurrentNum, Msr.FloorNum, Msr.Opb.TimesNum);
