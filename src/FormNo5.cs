@@ -91,52 +91,52 @@ namespace CS02
             // 
             this.label1.Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
             this.label1.ForeColor = System.Drawing.Color.Blue;
-            this.label1.Location = new System.Drawing.Point(3, 8);
+            this.label1.Location = new System.Drawing.Point(3, 4);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(150, 27);
+            this.label1.Size = new System.Drawing.Size(150, 36);
             this.label1.Text = "測定ビル名";
             // 
             // BuilLabel
             // 
             this.BuilLabel.Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
             this.BuilLabel.ForeColor = System.Drawing.Color.Black;
-            this.BuilLabel.Location = new System.Drawing.Point(159, 6);
+            this.BuilLabel.Location = new System.Drawing.Point(159, 2);
             this.BuilLabel.Name = "BuilLabel";
-            this.BuilLabel.Size = new System.Drawing.Size(616, 30);
+            this.BuilLabel.Size = new System.Drawing.Size(616, 40);
             // 
             // label2
             // 
             this.label2.Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
             this.label2.ForeColor = System.Drawing.Color.Blue;
-            this.label2.Location = new System.Drawing.Point(3, 50);
+            this.label2.Location = new System.Drawing.Point(3, 46);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(150, 27);
+            this.label2.Size = new System.Drawing.Size(150, 36);
             this.label2.Text = "測定場所";
             // 
             // FloorLabel
             // 
             this.FloorLabel.Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
             this.FloorLabel.ForeColor = System.Drawing.Color.Black;
-            this.FloorLabel.Location = new System.Drawing.Point(159, 48);
+            this.FloorLabel.Location = new System.Drawing.Point(159, 44);
             this.FloorLabel.Name = "FloorLabel";
-            this.FloorLabel.Size = new System.Drawing.Size(400, 30);
+            this.FloorLabel.Size = new System.Drawing.Size(400, 40);
             // 
             // label3
             // 
             this.label3.Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
             this.label3.ForeColor = System.Drawing.Color.Blue;
-            this.label3.Location = new System.Drawing.Point(575, 50);
+            this.label3.Location = new System.Drawing.Point(575, 46);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(126, 27);
+            this.label3.Size = new System.Drawing.Size(126, 36);
             this.label3.Text = "測定回数";
             // 
             // TimesLabel
             // 
             this.TimesLabel.Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
             this.TimesLabel.ForeColor = System.Drawing.Color.Black;
-            this.TimesLabel.Location = new System.Drawing.Point(705, 48);
+            this.TimesLabel.Location = new System.Drawing.Point(705, 44);
             this.TimesLabel.Name = "TimesLabel";
-            this.TimesLabel.Size = new System.Drawing.Size(80, 30);
+            this.TimesLabel.Size = new System.Drawing.Size(80, 40);
             // 
             // panel1
             // 
@@ -160,9 +160,9 @@ namespace CS02
                 this.NameLabel[i] = new System.Windows.Forms.Label();
                 this.NameLabel[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
                 this.NameLabel[i].ForeColor = System.Drawing.Color.Blue;
-                this.NameLabel[i].Location = new System.Drawing.Point(x, y + 4);
+                this.NameLabel[i].Location = new System.Drawing.Point(x, y + 1);
                 this.NameLabel[i].Name = "NameLabel" + i.ToString();
-                this.NameLabel[i].Size = new System.Drawing.Size(150, 30);
+                this.NameLabel[i].Size = new System.Drawing.Size(150, 36);
                 this.ValueLabel[i] = new System.Windows.Forms.Label();
                 this.ValueLabel[i].BackColor = System.Drawing.Color.White;
                 this.ValueLabel[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 20F, System.Drawing.FontStyle.Bold);
@@ -174,9 +174,9 @@ namespace CS02
                 this.UnitLabel[i] = new System.Windows.Forms.Label();
                 this.UnitLabel[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 16F, System.Drawing.FontStyle.Bold);
                 this.UnitLabel[i].ForeColor = System.Drawing.Color.Blue;
-                this.UnitLabel[i].Location = new System.Drawing.Point(x + 290, y + 6);
+                this.UnitLabel[i].Location = new System.Drawing.Point(x + 290, y + 4);
                 this.UnitLabel[i].Name = "UnitLabel" + i.ToString();
-                this.UnitLabel[i].Size = new System.Drawing.Size(90, 30);
+                this.UnitLabel[i].Size = new System.Drawing.Size(90, 34);
                 this.panel2.Controls.Add(this.NameLabel[i]);
                 this.panel2.Controls.Add(this.ValueLabel[i]);
                 this.panel2.Controls.Add(this.UnitLabel[i]);
