@@ -1803,7 +1803,7 @@ namespace CS02
 		{
 			
 			// PMV から PPD を求める
-		    double PPD = 100-95*Math.Exp(-0.03353*PMV*PMV*PMV*PMV-0.2197* PMV*PMV);
+		    double PPD = 100-95*Math.Exp(-0.03353*PMV*PMV*PMV*PMV-0.2179* PMV*PMV);
 		    
 		    // 呼出元へ値を渡す
 			return	PPD;
@@ -1818,7 +1818,6 @@ namespace CS02
 			}
 			
 			double Wk = 0.0;//外部仕事
-			In_Vel=In_Vel/100.0;//風速
 			double Pa = In_RH*10*Math.Exp(16.6536-4030.183/(In_Ta+235)); //水蒸気圧
 			double PMV;
 			double M  = In_MET * 58.15; //代謝量
