@@ -9,7 +9,7 @@ using Xunit;
 /// FormBase and the sensor board: replies put into Msr.RecvQue1 as the port's receive would,
 /// taken by the timer's sensor path; what it sends read from Msr.DebugSendQue.
 /// </summary>
-public class SensorBoardTests
+public class SensorBoardTests : IDisposable
 {
     readonly FormBase board;
 
@@ -22,6 +22,13 @@ public class SensorBoardTests
         Msr.Status = 0;
         Calib.Status = 0;
         Msr.Rx630SendCmdCnt = 0;
+    }
+
+    public void Dispose()
+    {
+        Normal.Status = 0;
+        Msr.Status = 0;
+        Calib.Status = 0;
     }
 
     /// <summary>Puts reply lines in, runs FormBase's sensor path once, gives its log without colours.</summary>
