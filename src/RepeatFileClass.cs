@@ -338,7 +338,7 @@ namespace CS02
                     FileText = SR.ReadToEnd();
                     // CRLF is folded to a single CR so one split character suffices. A lone LF
                     // stays inside its line.
-                    FileText = FileText.Replace(Environment.NewLine, "\r");
+                    FileText = FileText.Replace("\r\n", "\r");
 
                     // Trimming drops leading and trailing breaks, e.g. "a\r\nb\r\n" gives
                     // ["a","b"]. Blank lines in the middle stay as empty elements, and an empty
