@@ -67,7 +67,7 @@ namespace CS02
             this.label1.ForeColor = System.Drawing.Color.Blue;
             this.label1.Location = new System.Drawing.Point(47, 85);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(388, 34);
+            this.label1.Size = new System.Drawing.Size(388, 40);
             // 
             // label2
             // 
@@ -167,6 +167,7 @@ namespace CS02
                 Msr.Calib.WS_SendSq = 1;
                 Step = 1;
                 TickCnt = 0;
+                label2.Text = "ZERO調整値を書き込んでいます。しばらくお待ちください。";
             }
             else if (Step == 1)
             {
