@@ -264,32 +264,33 @@ namespace CS02
                 label2.Text = GasName() + " スパン校正に失敗しました。";
                 FormMbox1 Mbox = new FormMbox1(GasName() + " スパン校正に失敗しました。");
                 Mbox.ShowDialog();
-                return;
-            }
-
-            // 校正結果と日付を記録
-            DateTime MakeDay = DateTime.Now;
-            if (Gas == CarbonOxideGasEnum.CO2_GASS)
-            {
-                Msr.Calib.CO2_SpanCalib = Average;
-                Msr.Calib.CO2_SpanCalibAlreadyFlag = 1;
-                Msr.CalibRem.CO2_SpanMakeDay = MakeDay;
             }
             else
             {
-                Msr.Calib.CO_SpanCalib = Average;
-                Msr.Calib.CO_SpanCalibAlreadyFlag = 1;
-                Msr.CalibRem.CO_SpanMakeDay = MakeDay;
+                // 校正結果と日付を記録
+                DateTime MakeDay = DateTime.Now;
+                if (Gas == CarbonOxideGasEnum.CO2_GASS)
+                {
+                    Msr.Calib.CO2_SpanCalib = Average;
+                    Msr.Calib.CO2_SpanCalibAlreadyFlag = 1;
+                    Msr.CalibRem.CO2_SpanMakeDay = MakeDay;
+                }
+                else
+                {
+                    Msr.Calib.CO_SpanCalib = Average;
+                    Msr.Calib.CO_SpanCalibAlreadyFlag = 1;
+                    Msr.CalibRem.CO_SpanMakeDay = MakeDay;
+                }
+                Msr.CalibRem.LatestCarbonOxideGasMakeDay = MakeDay;
+                WorkFileClass WorkFileObj = new WorkFileClass();
+                WorkFileObj.CalibRemFileWrite();
+
+                label2.Text = GasName() + " スパン校正が完了しました。";
+                FormMbox1 objFormMbox1 = new FormMbox1(GasName() + " スパン校正が完了しました。");
+                objFormMbox1.ShowDialog();
             }
-            Msr.CalibRem.LatestCarbonOxideGasMakeDay = MakeDay;
-            WorkFileClass WorkFileObj = new WorkFileClass();
-            WorkFileObj.CalibRemFileWrite();
 
-            label2.Text = GasName() + " スパン校正が完了しました。";
-            FormMbox1 objFormMbox1 = new FormMbox1(GasName() + " スパン校正が完了しました。");
-            objFormMbox1.ShowDialog();
-
-            // CO2 の次は CO の校正へ
+            // 結果によらず、CO2 の次は CO の校正へ、CO の次は設定へ
             Form f;
             if (Gas == CarbonOxideGasEnum.CO2_GASS)
                 f = new FormNo35_7();

@@ -195,13 +195,15 @@ namespace CS02
                 label2.Text = "粉じん計のZERO調整に失敗しました。";
                 FormMbox1 Mbox = new FormMbox1("粉じん計のZERO調整に失敗しました。");
                 Mbox.ShowDialog();
-                return;
+            }
+            else
+            {
+                label2.Text = "粉じん計のZERO調整が完了しました。";
+                FormMbox1 objFormMbox1 = new FormMbox1("粉じん計のZERO調整が完了しました。");
+                objFormMbox1.ShowDialog();
             }
 
-            label2.Text = "粉じん計のZERO調整が完了しました。";
-            FormMbox1 objFormMbox1 = new FormMbox1("粉じん計のZERO調整が完了しました。");
-            objFormMbox1.ShowDialog();
-
+            // 結果を伝えてから FULL確認の準備へ
             Form f = new FormNo36_4();
             f.Show();
             this.SendToBack();

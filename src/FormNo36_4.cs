@@ -68,7 +68,7 @@ namespace CS02
             this.label1.ForeColor = System.Drawing.Color.Blue;
             this.label1.Location = new System.Drawing.Point(47, 85);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(388, 34);
+            this.label1.Size = new System.Drawing.Size(388, 40);
             this.label1.Text = "粉じん計 FULL確認";
             // 
             // label2

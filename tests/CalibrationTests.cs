@@ -136,8 +136,9 @@ public class CalibrationTests
             Assert.Equal(0, Msr.Calib.WM_SendSq);
             Assert.Equal(0.0, Msr.Calib.CO_Send_Gain);
             Assert.Contains("RM002;", Poll(b, 5));
-            Ui.Tap(f, "BackJump_Click");
-            prep = Ui.Open<FormNo35_7>();
+            // CO の後は失敗でも設定へ
+            Assert.NotNull(Ui.Open<FormNo33>());
+            prep = Show<FormNo35_7>();
         }
         Assert.Equal(calib, Device.Read(CalibXml));
         Assert.Equal(DateTime.MinValue, Msr.CalibRem.CO_SpanMakeDay);
@@ -163,9 +164,8 @@ public class CalibrationTests
             Assert.Equal(new[] { "CO スパン校正に失敗しました。" }, TickWhile(f, () => Msr.Calib.WM_SendSq != 0, () => ticks++));
             Assert.Equal(answered ? 2 : TimeoutCo, ticks);
             Assert.Equal(0, Msr.Calib.CO_SpanCalibAlreadyFlag);
-            Assert.Same(f, Ui.Open<FormNo35_8>());
-            Ui.Tap(f, "BackJump_Click");
-            prep = Ui.Open<FormNo35_7>();
+            Assert.NotNull(Ui.Open<FormNo33>());
+            prep = Show<FormNo35_7>();
         }
         Assert.Equal(calib, Device.Read(CalibXml));
         Assert.Equal(DateTime.MinValue, Msr.CalibRem.CO_SpanMakeDay);

@@ -9,11 +9,22 @@ public class NavigationTests
     // 画面の遷移: 今の画面で handler をタップすると、次に開く画面
     static Form Step(Form screen, string handler, Type next)
     {
-        Ui.Tap(screen, handler);
+        if (handler != "") Ui.Tap(screen, handler);
         Form[] open = Application.OpenForms.Cast<Form>().Where(f => !(f is FormBase)).ToArray();
         Assert.True(open.Length == 1 && open[0].GetType() == next,
             screen.GetType().Name + "." + handler + " -> " + string.Join(",", open.Select(f => f.GetType().Name)));
         return open[0];
+    }
+
+    // 校正画面: センサの応答なしで、結果を伝えて次の画面へ進むまでタイマを進める
+    static Form RunOut(Form screen, Type next)
+    {
+        Ui.Get<Timer>(screen, "timer1").Enabled = false;
+        for (int n = 0; n < 1000 && !screen.IsDisposed; n++)
+        {
+            Dialogs.Answer(() => Device.Run(() => Ui.Call(screen, "timer1_Tick", null, EventArgs.Empty)));
+        }
+        return Step(Ui.Open<Form>(), "", next);
     }
 
     [Fact]
@@ -46,6 +57,16 @@ public class NavigationTests
         f = Step(f, "button3_Click", typeof(FormNo38));
         f = Step(f, "BackJump_Click", typeof(FormNo33));
         f = Step(f, "button1_Click", typeof(FormNo35_6));
+        f = Step(f, "NextBtn_Click", typeof(FormNo35_8));
+        f = RunOut(f, typeof(FormNo35_7));
+        f = Step(f, "BackJump_Click", typeof(FormNo35_6));
+        f = Step(f, "CancelBtn_Click", typeof(FormNo33));
+        f = Step(f, "button2_Click", typeof(FormNo36_1));
+        f = Step(f, "NextBtn_Click", typeof(FormNo36_2));
+        f = Step(f, "pictureBox3_Click", typeof(FormNo36_3));
+        f = RunOut(f, typeof(FormNo36_4));
+        f = Step(f, "NextBtn_Click", typeof(FormNo36_5));
+        f = Step(f, "BackJump_Click", typeof(FormNo36_4));
         f = Step(f, "CancelBtn_Click", typeof(FormNo33));
         f = Step(f, "button2_Click", typeof(FormNo36_1));
         f = Step(f, "NextBtn_Click", typeof(FormNo36_2));
