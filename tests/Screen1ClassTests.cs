@@ -19,8 +19,6 @@ public class Screen1ClassTests : IDisposable
         Device.Start();
         menu = Ui.Open<FormNo2>();
         header = Ui.Get<Screen1Class>(menu, "Screen1");
-        ButteryFlg.Flg = ButteryFlg.Flg10 = ButteryFlg.Flg7 = ButteryFlg.Flg5 = ButteryFlg.Flg3 = false;
-        ButteryFlg.ChatteringRemovalCnt = 0;
     }
 
     public void Dispose()

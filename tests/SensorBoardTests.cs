@@ -18,9 +18,6 @@ public class SensorBoardTests : IDisposable
         board = Device.Start();
         Msr.RecvQue1.Clear();
         Msr.DebugSendQue.Clear();
-        Normal.Status = 0;
-        Msr.Status = 0;
-        Calib.Status = 0;
         Msr.Rx630SendCmdCnt = 0;
     }
 

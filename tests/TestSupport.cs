@@ -51,6 +51,10 @@ static class Device
         {
             bmp.Save("\\Windows\\" + name + ".bmp", ImageFormat.Bmp);
         }
+        // what a new process starts with, as the device's restart gives it
+        Calib.Status = 0;
+        ButteryFlg.Flg = ButteryFlg.Flg10 = ButteryFlg.Flg7 = ButteryFlg.Flg5 = ButteryFlg.Flg3 = false;
+        ButteryFlg.ChatteringRemovalCnt = 0;
         Environment.SetEnvironmentVariable("CS02_BATTERY_PERCENT", null);
         Environment.SetEnvironmentVariable("CS02_AC_ADAPTER", null);
     }
