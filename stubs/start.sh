@@ -5,6 +5,7 @@
 # under mono on the current $DISPLAY.
 #   COM3 sensor board -> run/com3.log, COM2 WiFi module -> run/com2.log, COM1 debug -> run/com1.log
 # CS02_BATTERY_PERCENT and CS02_AC_ADAPTER set the battery the device reports (stubs/device.c).
+# stubs/fonts.conf stands in for the device's font (IPAGothic for 「ＭＳ ゴシック」).
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 run="$root/run"
@@ -37,4 +38,4 @@ for port in 1 2 3; do
     while [ ! -e "COM$port" ]; do sleep 0.1; done
 done
 
-MONO_IOMAP=all LD_PRELOAD="$run/libdevice.so" LD_LIBRARY_PATH="$run" mono CS02.exe
+FONTCONFIG_FILE="$root/stubs/fonts.conf" MONO_IOMAP=all LD_PRELOAD="$run/libdevice.so" LD_LIBRARY_PATH="$run" mono CS02.exe
