@@ -71,6 +71,34 @@ public class ContinuousMeasurementTests
     }
 
     [Fact]
+    public void MeasuringEndsByItselfAtTheTotalTime()
+    {
+        Device.Start();
+        Ui.Tap(Ui.Open<FormNo2>(), "pictureBox2_Click");
+        FormNo15 f = Ui.Open<FormNo15>();
+        Ui.Tap(f, "StartBtn_Click");
+        Ui.Get<Timer>(f, "timer1").Enabled = false;    // only the ticks below
+        string name = Normal.SaveFileName + ".csv";
+        Assert.Equal(3600, Normal.TotalTime);          // 1 h, the default
+        Assert.False(Ui.Get<Button>(f, "StartBtn").Enabled);
+
+        for (int t = 1; t <= 3600; t++)
+        {
+            Ui.Call(f, "timer1_Tick", null, EventArgs.Empty);
+            if (t == 3599) Assert.Equal(1, Normal.Status);
+        }
+
+        // the last minute is recorded, then measuring ends: the header, three lines a minute
+        int length = 7 + 60 * 3 + 1;
+        Assert.Equal(0, Normal.Status);
+        Assert.Equal(60, Normal.TimesCnt);
+        Assert.True(Ui.Get<Button>(f, "StartBtn").Enabled);
+        Assert.Equal(length, Lines(name).Length);
+        Ui.Call(f, "timer1_Tick", null, EventArgs.Empty);
+        Assert.Equal(length, Lines(name).Length);
+    }
+
+    [Fact]
     public void ItemAtEitherLimitIsWrittenAsDashes()
     {
         Device.Start();

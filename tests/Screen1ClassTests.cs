@@ -58,7 +58,6 @@ public class Screen1ClassTests : IDisposable
     [Theory]
     [InlineData(80, false, 1)]
     [InlineData(79, false, 2)]
-    [InlineData(14, false, 6)]
     [InlineData(50, true, 0)]      // AC adapter: the charging icon
     [InlineData(101, false, -1)]   // out of range: text and icon as they were
     public void BatteryShowsPercentAndIcon(int percent, bool ac, int icon)

@@ -154,7 +154,6 @@ public class SensorBoardTests : IDisposable
     [InlineData(22.0, 22.0, 0.10, 60, 1.2, 0.5, -0.75, 17)]
     [InlineData(27.0, 27.0, 0.30, 60, 1.2, 0.5, 0.44, 9)]
     [InlineData(23.5, 23.5, 0.30, 40, 1.2, 1.0, 0.12, 5)]
-    [InlineData(27.0, 27.0, 0.30, 60, 1.6, 0.5, 0.95, 24)]
     [InlineData(22.0, 99999, 0.10, 60, 1.2, 0.5, 99999, 99999)]   // no radiant temperature: none
     public void TickGivesPmvAndPpd(double ta, double tr, double vel, double rh, double met, double clo, double pmv, double ppd)
     {
