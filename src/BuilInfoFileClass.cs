@@ -76,9 +76,6 @@ namespace CS02
             // record under it.
             string ExecFullPath = "\\Storage_Card\\IaqBLdInfo\\" + Fname + ".bl2";
 
-            //測定データ書き込み用のファイルクラスで解放設定準備
-            System.IO.StreamWriter strmWrite = new System.IO.StreamWriter(ExecFullPath, false, System.Text.Encoding.GetEncoding("shift_jis"));
-
             //ファイルクラスの中に書き込みデータを処理
             string FileOutData = null;
 
@@ -192,6 +189,9 @@ namespace CS02
             FileOutData += Msr.Bl2.EquipName[13];
             FileOutData += "\r\n";
 
+            //測定データ書き込み用のファイルクラスで解放設定準備（書き込むデータが揃ってから開く）
+            System.IO.StreamWriter strmWrite = new System.IO.StreamWriter(ExecFullPath, false, System.Text.Encoding.GetEncoding("shift_jis"));
+
             //データ書き込み
             strmWrite.Write(FileOutData);
 
@@ -285,45 +285,51 @@ namespace CS02
             // Every field goes to FileReadBuilDiv by line and column, and the handlers' results
             // are ignored. So true means the file was read to the end, not that every field
             // parsed.
-            while (sr.Peek() > -1)
+            try
             {
-                //ファイルから１行ずつ読取データ格納
-                string LineData;
-                string[] splitData;
-                try
+                while (sr.Peek() > -1)
                 {
-                    //ファイルの現在の行を読込
-                    LineData = sr.ReadLine();
+                    //ファイルから１行ずつ読取データ格納
+                    string LineData;
+                    string[] splitData;
+                    try
+                    {
+                        //ファイルの現在の行を読込
+                        LineData = sr.ReadLine();
 
-                    //分割データを格納
-                    //LineData=“id,数学,1,100,0” の時の処理
-                    //splitData[0]=“id”
-                    //splitData[1]=“数学”
-                    //splitData[2]=“1”
-                    //splitData[3]=“100”
-                    //splitData[4]=“0”
-                    splitData = LineData.Split(',');
-                }
-                catch (System.Exception)
-                {
-                    return false;
-                }
+                        //分割データを格納
+                        //LineData=“id,数学,1,100,0” の時の処理
+                        //splitData[0]=“id”
+                        //splitData[1]=“数学”
+                        //splitData[2]=“1”
+                        //splitData[3]=“100”
+                        //splitData[4]=“0”
+                        splitData = LineData.Split(',');
+                    }
+                    catch (System.Exception)
+                    {
+                        return false;
+                    }
 
-                //測定番号 測定会社名 郵便番号　住所
-                //報告書宛名 建物用途 延べ床面積 階数
-                //階数ごとの配列 4行
+                    //測定番号 測定会社名 郵便番号　住所
+                    //報告書宛名 建物用途 延べ床面積 階数
+                    //階数ごとの配列 4行
 
-                //各行ごとの保存処理
-                StrCount = 0;
-                foreach (string s in splitData)
-                {
-                    FileReadBuilDiv(s, LineCount, StrCount);
-                    StrCount++;
+                    //各行ごとの保存処理
+                    StrCount = 0;
+                    foreach (string s in splitData)
+                    {
+                        FileReadBuilDiv(s, LineCount, StrCount);
+                        StrCount++;
+                    }
+                    LineCount++;
                 }
-                LineCount++;
             }
-            //ファイルを閉じる
-            sr.Close();
+            finally
+            {
+                //ファイルを閉じる
+                sr.Close();
+            }
              
             return true;
         }

@@ -84,9 +84,10 @@ namespace CS02
             //データ書き込み
             try
             {
-                StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis"));
-                swriter.Write(FileOutData);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    swriter.Write(FileOutData);
+                }
             }
             catch (Exception)
             {

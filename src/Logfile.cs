@@ -41,11 +41,12 @@ namespace CS02
                     XmlSerializer ser = new XmlSerializer(typeof(opb_Struct));
                     // Every reader and writer here uses Shift_JIS. Changing the encoding on one
                     // side only would garble non-ASCII building and floor names.
-                    StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis"));
-                    // Msr.Opb is replaced only when the whole file deserializes. If an exception
-                    // is thrown, Msr.Opb keeps its previous contents.
-                    Msr.Opb = (opb_Struct)ser.Deserialize(sreader);
-                    sreader.Close();
+                    using (StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis")))
+                    {
+                        // Msr.Opb is replaced only when the whole file deserializes. If an exception
+                        // is thrown, Msr.Opb keeps its previous contents.
+                        Msr.Opb = (opb_Struct)ser.Deserialize(sreader);
+                    }
                 }
                 catch (Exception)
                 {
@@ -139,9 +140,10 @@ namespace CS02
                 XmlSerializer ser = new XmlSerializer(typeof(opb_Struct));
                 // With append set to false, an existing file is truncated and replaced rather than
                 // added to.
-                StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.Opb);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.Opb);
+                }
             }
             catch (Exception)
             {
@@ -207,9 +209,10 @@ namespace CS02
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(ope_Struct));
-                    StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis"));
-                    Msr.Ope = (ope_Struct)ser.Deserialize(sreader);
-                    sreader.Close();
+                    using (StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis")))
+                    {
+                        Msr.Ope = (ope_Struct)ser.Deserialize(sreader);
+                    }
                 }
                 catch (Exception)
                 {
@@ -246,9 +249,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(ope_Struct));
-                StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.Ope);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.Ope);
+                }
             }
             catch (Exception)
             {
@@ -325,9 +329,10 @@ namespace CS02
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(opm_Struct));
-                    StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis"));
-                    Msr.Opm = (opm_Struct)ser.Deserialize(sreader);
-                    sreader.Close();
+                    using (StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis")))
+                    {
+                        Msr.Opm = (opm_Struct)ser.Deserialize(sreader);
+                    }
                 }
                 catch (Exception)
                 {
@@ -362,9 +367,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(opm_Struct));
-                StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.Opm);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.Opm);
+                }
             }
             catch (Exception)
             {
@@ -438,9 +444,10 @@ namespace CS02
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(AirEnvOnOff_Struct));
-                    StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis"));
-                    Msr.AirEnv = (AirEnvOnOff_Struct)ser.Deserialize(sreader);
-                    sreader.Close();
+                    using (StreamReader sreader = new StreamReader(full_path, Encoding.GetEncoding("shift_jis")))
+                    {
+                        Msr.AirEnv = (AirEnvOnOff_Struct)ser.Deserialize(sreader);
+                    }
                 }
                 catch (Exception)
                 {
@@ -499,9 +506,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(AirEnvOnOff_Struct));
-                StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.AirEnv);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(full_path, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.AirEnv);
+                }
             }
             catch (Exception)
             {

@@ -175,8 +175,10 @@ namespace CS02
             //============================================================
             try
             {
-                SW.Write(strLine);
-                SW.Close();
+                using (SW)
+                {
+                    SW.Write(strLine);
+                }
             }
             catch (Exception ex)
             {
@@ -298,8 +300,10 @@ namespace CS02
             // write the SD-card ... start
             try
             {
-                SW.Write(strLine);
-                SW.Close();
+                using (SW)
+                {
+                    SW.Write(strLine);
+                }
             }
             catch (Exception ex)
             {
@@ -333,9 +337,11 @@ namespace CS02
             {
                 try
                 {
-                    StreamReader SR = new StreamReader(ReadFile, Encoding.GetEncoding("shift_jis"));
                     string FileText;
-                    FileText = SR.ReadToEnd();
+                    using (StreamReader SR = new StreamReader(ReadFile, Encoding.GetEncoding("shift_jis")))
+                    {
+                        FileText = SR.ReadToEnd();
+                    }
                     // CRLF is folded to a single CR so one split character suffices. A lone LF
                     // stays inside its line.
                     FileText = FileText.Replace("\r\n", "\r");
@@ -344,8 +350,6 @@ namespace CS02
                     // ["a","b"]. Blank lines in the middle stay as empty elements, and an empty
                     // file yields one empty element.
                     Normal.ReadFileStr = FileText.Trim("\r".ToCharArray()).Split("\r".ToCharArray());
-
-                    SR.Close();
                 }
                 catch (Exception ex)
                 {
@@ -386,7 +390,7 @@ namespace CS02
             string ReadFile = "\\Storage_Card\\IaqBLdRepeat";
             ReadFile += "\\" + FileName;
 
-            string CopyFile = "\\ハード ディスク\\";
+            string CopyFile = "\\ハード ディスク";
             CopyFile += "\\" + FileName;
             try
             {

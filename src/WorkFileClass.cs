@@ -43,9 +43,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(Regist1_Struct));
-                StreamReader sreader = new StreamReader(Regist1FilePath(), Encoding.GetEncoding("shift_jis"));
-                Msr.Regist1 = (Regist1_Struct)ser.Deserialize(sreader);
-                sreader.Close();
+                using (StreamReader sreader = new StreamReader(Regist1FilePath(), Encoding.GetEncoding("shift_jis")))
+                {
+                    Msr.Regist1 = (Regist1_Struct)ser.Deserialize(sreader);
+                }
             }
             catch (Exception)
             {
@@ -88,9 +89,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(Regist1_Struct));
-                StreamWriter swriter = new StreamWriter(Regist1FilePath(), false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.Regist1);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(Regist1FilePath(), false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.Regist1);
+                }
             }
             catch (Exception)
             {
@@ -112,9 +114,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(CalibRemStruct));
-                StreamReader sreader = new StreamReader(CalibRemFilePath(), Encoding.GetEncoding("shift_jis"));
-                Msr.CalibRem = (CalibRemStruct)ser.Deserialize(sreader);
-                sreader.Close();
+                using (StreamReader sreader = new StreamReader(CalibRemFilePath(), Encoding.GetEncoding("shift_jis")))
+                {
+                    Msr.CalibRem = (CalibRemStruct)ser.Deserialize(sreader);
+                }
             }
             catch (Exception)
             {
@@ -139,9 +142,10 @@ namespace CS02
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(CalibRemStruct));
-                StreamWriter swriter = new StreamWriter(CalibRemFilePath(), false, Encoding.GetEncoding("shift_jis"));
-                ser.Serialize(swriter, Msr.CalibRem);
-                swriter.Close();
+                using (StreamWriter swriter = new StreamWriter(CalibRemFilePath(), false, Encoding.GetEncoding("shift_jis")))
+                {
+                    ser.Serialize(swriter, Msr.CalibRem);
+                }
             }
             catch (Exception)
             {
