@@ -237,6 +237,7 @@ namespace CS02
                 FormMbox2 form = new FormMbox2("登録内容を保存します。", "よろしいですか？");
                 form.ShowDialog();
                 int num = form.Mbox_GetValue();
+                form.Dispose();
                 this.Screen1.KeyClickSound();
                 // Nothing is written unless the dialog returns 0 and every field passes
                 // ItemConvToVal. On failure the screen stays open.
@@ -286,8 +287,8 @@ namespace CS02
         }
 
         /// <summary>
-        /// Values are stored in Msr.Regist1 one at a time as they pass. If the offset is rejected,
-        /// the new gain is already in memory but the file is not written.
+        /// Values are stored in Msr.Regist1 only when gain and offset both pass. If the offset is
+        /// rejected, Msr.Regist1 keeps its gain and the file is not written.
         /// </summary>
         private bool ItemConvToVal(int p)
         {
@@ -298,34 +299,43 @@ namespace CS02
             }
             catch (Exception)
             {
-                new FormMbox1("ゲイン：入力値が誤りです!!").ShowDialog();
+                FormMbox1 form_mbox = new FormMbox1("ゲイン：入力値が誤りです!!");
+                form_mbox.ShowDialog();
+                form_mbox.Dispose();
                 this.Screen1.KeyClickSound();
                 return false;
             }
             // Both bounds are inclusive: 0 and 100000 pass, while -0.1 fails.
             if ((num < 0.0) || (num > 100000.0))
             {
-                new FormMbox1("ゲイン：入力値が誤りです!!").ShowDialog();
+                FormMbox1 form_mbox = new FormMbox1("ゲイン：入力値が誤りです!!");
+                form_mbox.ShowDialog();
+                form_mbox.Dispose();
                 this.Screen1.KeyClickSound();
                 return false;
             }
-            Msr.Regist1.ExternalDeviceInputSetting[p].Gain = num;
+            double gain = num;
             try
             {
                 num = double.Parse(this.textBox2.Text);
             }
             catch (Exception)
             {
-                new FormMbox1("オフセット：入力値が誤りです!!").ShowDialog();
+                FormMbox1 form_mbox = new FormMbox1("オフセット：入力値が誤りです!!");
+                form_mbox.ShowDialog();
+                form_mbox.Dispose();
                 this.Screen1.KeyClickSound();
                 return false;
             }
             if ((num < -10000.0) || (num > 10000.0))
             {
-                new FormMbox1("オフセット：入力値が誤りです!!").ShowDialog();
+                FormMbox1 form_mbox = new FormMbox1("オフセット：入力値が誤りです!!");
+                form_mbox.ShowDialog();
+                form_mbox.Dispose();
                 this.Screen1.KeyClickSound();
                 return false;
             }
+            Msr.Regist1.ExternalDeviceInputSetting[p].Gain = gain;
             Msr.Regist1.ExternalDeviceInputSetting[p].Offset = num;
             // Model and serial number are taken as typed, and an empty string is accepted.
             Msr.Regist1.ExternalDeviceInputSetting[p].ModelNumber = this.textBox4.Text;

@@ -223,6 +223,7 @@ namespace CS02
 			var msg = "着衣量\n\r代謝量\n\r保存されました。";
 			FormMbox1 FormMbox1 = new FormMbox1(msg);
 			FormMbox1.ShowDialog();
+			FormMbox1.Dispose();
 
 			this.Screen1.KeyClickSound();
 

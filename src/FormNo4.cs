@@ -326,6 +326,7 @@ namespace CS02
                 FormMbox1 Mbox = new FormMbox1("測定ビルを選択して下さい！");
                 Mbox.ShowDialog();
                 Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 return;
             }
@@ -334,6 +335,7 @@ namespace CS02
                 FormMbox1 Mbox = new FormMbox1("測定場所を選択して下さい！");
                 Mbox.ShowDialog();
                 Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 return;
             }
@@ -345,6 +347,7 @@ namespace CS02
                 FormMbox2 Mbox = new FormMbox2("既に測定しています。", "再測定しますか？");
                 Mbox.ShowDialog();
                 int Ret = Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 // 1 is the answer that keeps the existing result; any other value goes on to
                 // remeasure.
@@ -360,6 +363,7 @@ namespace CS02
             {
                 FormMbox1 Mbox = new FormMbox1("プローブが接続されていません！\n測定が出来ません！");
                 Mbox.ShowDialog();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 return;
             }
@@ -408,6 +412,7 @@ namespace CS02
                 FormMbox1 Mbox = new FormMbox1("測定ビルを選択して下さい！(測定項目設定はビルごとのため)");
                 Mbox.ShowDialog();
                 Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 return;
             }
 
@@ -670,6 +675,7 @@ namespace CS02
                 FormMbox1 Mbox = new FormMbox1("測定ビルを選択して下さい！");
                 Mbox.ShowDialog();
                 Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 return;
             }
@@ -678,6 +684,7 @@ namespace CS02
                 FormMbox1 Mbox = new FormMbox1("測定場所を選択して下さい！");
                 Mbox.ShowDialog();
                 Mbox.Mbox_GetValue();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
                 return;
             }
@@ -757,6 +764,7 @@ namespace CS02
                 s = s + "回目のビル測定が全て終了しました";
                 FormMbox5 Mbox = new FormMbox5("空気環境測定", s);
                 Mbox.ShowDialog();
+                Mbox.Dispose();
                 Screen1.KeyClickSound();
 
                 // The round advances only when a later one exists. With RepeatNum 3, TimesNum 1
@@ -833,6 +841,7 @@ namespace CS02
             FormMbox4 Mbox = new FormMbox4("空気環境測定", s);
             Mbox.ShowDialog();
             int ret = Mbox.Mbox_GetValue();
+            Mbox.Dispose();
             Screen1.KeyClickSound();
             // 0 means the operator confirmed. The history is reset and the building's measurement
             // files are deleted, and true is returned only on this path.
