@@ -30,6 +30,9 @@ namespace CS02
         [DllImport("Coredll.dll")]
         extern static int KernelIoControl(int dwIoControlCode, IntPtr lpInBuf, int nInBufSize, IntPtr lpOutBuf, int nOutBufSize, ref int lpBytesReturned);
 
+        [DllImport("Coredll.dll")]
+        extern static bool DeleteObject(IntPtr hObject);
+
         [DllImport("I2c_Control.dll")]
         extern static int I2c_ReadData(uint Addr, uint Length , byte Code);
 
@@ -152,6 +155,8 @@ namespace CS02
             Bitmap img = new Bitmap(@"\Windows\logo.bmp");
             IntPtr hBmp = img.GetHbitmap();
             Logo1.Image = Image.FromHbitmap(hBmp);
+            DeleteObject(hBmp);
+            img.Dispose();
 			Logo1.Parent = Thisform;            
 
             // 日付
@@ -392,6 +397,7 @@ namespace CS02
             //  AC接続チェック
             if (AcAdapterDetection())
             {
+                if (BattBmp.Image != null) BattBmp.Image.Dispose();
                 BattBmp.Image = Image.FromHbitmap(Msr.hBatteryBmp[0]);
                 ButteryFlg.Flg = false;
                 ButteryFlg.Flg10 = false;
@@ -408,6 +414,7 @@ namespace CS02
             {
                 if (Capacity >= Msr.BatteryChkLevel[i])
                 {
+                    if (BattBmp.Image != null) BattBmp.Image.Dispose();
                     BattBmp.Image = Image.FromHbitmap(Msr.hBatteryBmp[i]);
                     break;
                 }
@@ -471,8 +478,9 @@ namespace CS02
                 }
             }
 
-            // The warning needs more than 20 ticks at or below 15%, about 10.5 s, which filters
-            // out brief dips. A reading of exactly 16 neither counts nor resets the counter.
+            // The warning needs more than 20 ticks in a row at or below 15%, about 10.5 s, which
+            // filters out brief dips: a reading above 16 starts the count again. A reading of
+            // exactly 16 neither counts nor resets the counter.
             if ((ButteryFlg.Flg == false) && (Capacity <= 15))
             {
                 if (ButteryFlg.ChatteringRemovalCnt < 20)
@@ -489,6 +497,10 @@ namespace CS02
                     form_mbox.ShowDialog();
                     KeyClickSound();
                 }
+            }
+            else if (Capacity > 16)
+            {
+                ButteryFlg.ChatteringRemovalCnt = 0;
             }
         }
         /// <summary>

@@ -5,7 +5,8 @@
  *    (code 0x0d) from CS02_BATTERY_PERCENT, default 80, and the AC adapter (code 0x11) from
  *    CS02_AC_ADAPTER: 1 answers 0xffff (connected), anything else 0 (default: not connected).
  *  - Coredll.dll: KernelIoControl with the reboot code ends the process, as the device's
- *    restart ends the program.
+ *    restart ends the program. DeleteObject frees a bitmap handle from Bitmap.GetHbitmap, which
+ *    under mono is a libgdiplus image, so it hands it to libgdiplus's GdipDisposeImage.
  *  - the pty ioctl shim: mono's SerialPort fails to open a pseudo-terminal because the
  *    modem-control ioctls are refused there; on a pty they are answered with success.
  */
@@ -53,6 +54,15 @@ int KernelIoControl(int code, void *in_buf, int in_size, void *out_buf, int out_
         _exit(0);
     }
     return 0;
+}
+
+int DeleteObject(void *handle)
+{
+    static int (*dispose_image)(void *);
+    if (!dispose_image) {
+        dispose_image = (int (*)(void *))dlsym(dlopen("libgdiplus.so.0", RTLD_LAZY), "GdipDisposeImage");
+    }
+    return dispose_image(handle) == 0;
 }
 
 int ioctl(int fd, unsigned long request, ...)
