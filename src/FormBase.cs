@@ -1694,7 +1694,7 @@ namespace CS02
 					
 					if(null != Las){
 						// 「;」の位置を調べ、末尾の１文字を削除する
-						int SemiPos = 0;
+						int SemiPos = Las.IndexOf(";");
 						for(; -1 != SemiPos && 0 != Las.IndexOf(";", SemiPos) && -1 != Las.IndexOf(";", SemiPos); SemiPos = Las.IndexOf(";", SemiPos + 1)){
 							if(SemiPos + 1 == Las.Length){
 								break;

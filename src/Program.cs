@@ -9,7 +9,7 @@ namespace CS02
     static class Program
     {
         #region メインメソッド
-        [MTAThread]          //Myapp *apがthread unsafe = シングルスレッドアセンブリのため、MTAThreadを付けて明示的にマルチスレッドアセンブリにする必要あり
+        [STAThread]          //Windows Forms はシングルスレッドアパートメントで動かす（ファイルダイアログ・クリップボード等の OLE 呼び出しに必要）
         static void Main()
         {
             // Runs before FormBase is created, so the form always sees the battery flag cleared.
