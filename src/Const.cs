@@ -2,7 +2,6 @@ namespace CS02
 {
     /**
      * 定数を管理する
-     * ■ domain.const
      */
     static class CONST
     {

@@ -6,7 +6,6 @@ namespace CS02
 {
     /**
      * ビジネスロジック層クラス
-     * ■ domain.service
      */
     public class MsrClass1
     {
