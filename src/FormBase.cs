@@ -1683,29 +1683,29 @@ namespace CS02
 					ListSdtata1[ListSdtata1.Count - 2] == 13 && 
 					ListSdtata1[ListSdtata1.Count - 1] == 10){
 					// リスト → 文字列に変換する
-					string Las = null;
+					string RcvStr = null;
 					for(int n=0; n<ListSdtata1.Count-2; n++)
 					{
-						byte Busp = ListSdtata1[n];
-						if(Busp!=13 && Busp!=10){
-							Las += Convert.ToString((char)Busp);
+						byte RcvByte = ListSdtata1[n];
+						if(RcvByte!=13 && RcvByte!=10){
+							RcvStr += Convert.ToString((char)RcvByte);
 						}
 					}
 					
-					if(null != Las){
+					if(null != RcvStr){
 						// 「;」の位置を調べ、末尾の１文字を削除する
-						int SemiPos = Las.IndexOf(";");
-						for(; -1 != SemiPos && 0 != Las.IndexOf(";", SemiPos) && -1 != Las.IndexOf(";", SemiPos); SemiPos = Las.IndexOf(";", SemiPos + 1)){
-							if(SemiPos + 1 == Las.Length){
+						int SemiPos = RcvStr.IndexOf(";");
+						for(; -1 != SemiPos && 0 != RcvStr.IndexOf(";", SemiPos) && -1 != RcvStr.IndexOf(";", SemiPos); SemiPos = RcvStr.IndexOf(";", SemiPos + 1)){
+							if(SemiPos + 1 == RcvStr.Length){
 								break;
 							}
 						}
 						if(-1 != SemiPos){
-							Las = Las.Substring(0, Las.Length - 1);
+							RcvStr = RcvStr.Substring(0, RcvStr.Length - 1);
 						}
 	                    lock (Msr.Rx630RecvLock)
 	                    {
-							Msr.RecvQue1.Enqueue(Las);
+							Msr.RecvQue1.Enqueue(RcvStr);
 	                    }
 					}
 					// 今回のデータをクリア
@@ -1746,15 +1746,15 @@ namespace CS02
 					ListSdtata3[ListSdtata3.Count - 2] == 13 && 
 					ListSdtata3[ListSdtata3.Count - 1] == 10){
 					// リスト → 文字列に変換する
-					string Las = null;
+					string RcvStr = null;
 					for(int n=0; n<ListSdtata3.Count-2; n++)
 					{
-						Las += Convert.ToString((char)ListSdtata3[n]);
+						RcvStr += Convert.ToString((char)ListSdtata3[n]);
 					}
 					
-					if(null != Las){
+					if(null != RcvStr){
                         lock (Msr.WifiRecvLock) {
-	                        Msr.RecvQue3.Enqueue(Las);
+	                        Msr.RecvQue3.Enqueue(RcvStr);
                         }
 					}
 					// 今回のデータをクリア

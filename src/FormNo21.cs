@@ -405,8 +405,8 @@ namespace CS02
         	int num = frmMbox2.Mbox_GetValue();
         	if(num == 1) return false;
 
-            RepeatFileClass LegalFile = new RepeatFileClass();
-            bool sts = LegalFile.FileDelete(CheckMsg + ".csv");
+            RepeatFileClass RepeatFile = new RepeatFileClass();
+            bool sts = RepeatFile.FileDelete(CheckMsg + ".csv");
             if(sts)
             {
                 CheckMsg = "データファイルを削除しました!!";
@@ -433,8 +433,8 @@ namespace CS02
 
 			//連続データ
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            RepeatFileClass LegalFile = new RepeatFileClass();
-            int sts1 = LegalFile.FileCopyToUSB(CheckMsg + ".csv");
+            RepeatFileClass RepeatFile = new RepeatFileClass();
+            int sts1 = RepeatFile.FileCopyToUSB(CheckMsg + ".csv");
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 
             if(sts1 == 2)

@@ -70,7 +70,7 @@ namespace CS02
 			this.pictureBox2.BackColor = SystemColors.ActiveCaptionText;
 			this.pictureBox2.Image = (Image)resources.GetObject("pictureBox2.Image");
 			this.pictureBox2.SizeMode = PictureBoxSizeMode.StretchImage;
-			this.pictureBox2.Click += new EventHandler(pictureBox1_Click);
+			this.pictureBox2.Click += new EventHandler(pictureBox2_Click);
 
 			// label3
 			this.label3.Location = new Point(368, 90);
@@ -201,7 +201,7 @@ namespace CS02
 			GC.Collect();
 		}
 
-		private void pictureBox1_Click(object sender, EventArgs e)
+		private void pictureBox2_Click(object sender, EventArgs e)
 		{
 			Form Form1;
 

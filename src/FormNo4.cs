@@ -418,8 +418,8 @@ namespace CS02
 
             // The item settings screen works per building, so no location stays selected.
             Msr.FloorNum = -1;
-            Form f11 = new FormNo4_1();
-            f11.Show();
+            Form f4_1 = new FormNo4_1();
+            f4_1.Show();
             this.SendToBack();
             Close();
         }

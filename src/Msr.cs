@@ -51,7 +51,7 @@ namespace CS02
         /// <summary>
         /// Starts at 100 until the first battery reading replaces it.
         /// </summary>
-        public static int BatteryVoltage = 100;     //バッテリー残量
+        public static int BatteryCapacity = 100;     //バッテリー残量
         public static bool AcAdapterDetectionFlag = false; //ACアダプタ接続状態
         public static string[] BatteryBmpNameList;
         public static IntPtr[] hBatteryBmp;           //バッテリー

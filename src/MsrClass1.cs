@@ -13,11 +13,11 @@ namespace CS02
         /// Writes the same value into the first 12 flags. Msr.Opm must be allocated, and
         /// UserInputFlag must hold at least 12 elements.
         /// </summary>
-        public void SetUserInputFlag(int Pmp)
+        public void SetUserInputFlag(int Value)
         {
             for (int i = 0; i < 12; i++)
             {
-                Msr.Opm.UserInputFlag[i] = Pmp;
+                Msr.Opm.UserInputFlag[i] = Value;
             }
         }
 

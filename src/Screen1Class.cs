@@ -83,7 +83,7 @@ namespace CS02
 
             Capacity = I2c_ReadData(Addr, length, Code);
 
-            Msr.BatteryVoltage = Capacity;
+            Msr.BatteryCapacity = Capacity;
 
             return (Capacity);
         }

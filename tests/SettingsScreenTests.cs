@@ -88,7 +88,7 @@ public class SettingsScreenTests
         Assert.Equal(new[] { 60m, 40m }, new[] { met.Value, clo.Value });
         Assert.Equal("6.0 4.0 ", Ui.Get<Label>(f, "label3").Text + Ui.Get<Label>(f, "label4").Text);
 
-        Assert.Single(Dialogs.Answer(() => Ui.Tap(f, "pictureBox1_Click")));
+        Assert.Single(Dialogs.Answer(() => Ui.Tap(f, "pictureBox2_Click")));
         Assert.NotNull(Ui.Open<FormNo33>());
         string calib = Device.Read(Device.Card + "/IaqWork/Calib.xml");
         Assert.Contains("<Met>6</Met>", calib);
