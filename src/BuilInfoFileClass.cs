@@ -18,9 +18,6 @@ namespace CS02
             // ファイル名を決定
             string ExecFullPath ="\\Storage_Card\\IaqBLdInfo\\" + Msr.BuilNameList[ListNo] + ".bl2";
 
-            //デバック用
-            string s = "FileDeleteBuilInfo:フルパス[" + ExecFullPath + "]\r\n";
-
             // ファイルを削除
               try
               {
@@ -401,12 +398,10 @@ namespace CS02
             //その後の2行は管理限度値、最後の2行は測定機器情報
 
             //階別の行は (LineCnt - 3) が階のインデックスとなる
-            int i;
             // Floor lines start at LineCnt 3, so LineCnt 3 is floor 0. Any line after the second
             // equipment line also lands here with an index past the floor arrays, so the file must
             // end there.
-            i = LineCnt - 3;
-            FileReadBuilLineFloor(s, StrCnt, i);
+            FileReadBuilLineFloor(s, StrCnt, LineCnt - 3);
 
         }
         #endregion

@@ -505,12 +505,10 @@ namespace CS02
                 string TmpStr1 = null;
                 string Str1;
                 string Str2;
-                string Str3;
                 lock    (Msr.WifiRecvLock             ) {
                 Str2 = (string)Msr.RecvQue3.Dequeue();
   				}
-  				Str3 = Str2.Replace("\n","");
-                Str1 = Str3.Replace("\r","");
+                Str1 = Str2.Replace("\n","").Replace("\r","");
 				if(0 < Str1.Length)
 				{
 	                TmpStr1 =        "WiFi受信文字列[";
@@ -946,9 +944,7 @@ namespace CS02
         {
             while (0 < Msr.DebugSendQue.Count)
             {
-                string TmpStr = null;
-                    
-                TmpStr = (string)Msr.DebugSendQue.Dequeue();
+                Msr.DebugSendQue.Dequeue();
             }
             return true;
         }

@@ -162,7 +162,6 @@ namespace CS02
         {
             //ファイル確認
             string file_path = CONST.SD_OP_DIR_NAME + "\\" + Msr.BuilNameList[ListNo] + "." + CONST.OP_BUIL_EXTENSION;
-            string str = "OpbFileClass:FileDelete:削除フルパス[" + file_path + "]";
             try
             {
                 File.Delete(file_path);
@@ -278,7 +277,6 @@ namespace CS02
 
             foreach (string file in files)
             {
-                string str = "OpeFileClass:FileAllDelete:削除パス[" + file + "]";
                 try
                 {
                     File.Delete(file);
@@ -394,7 +392,6 @@ namespace CS02
 
             foreach (string file in files)
             {
-                string str = "OpmFileClass:FileAllDelete:削除パス[" + file + "]";
                 try
                 {
                     File.Delete(file);
@@ -528,7 +525,6 @@ namespace CS02
         {
             //ファイル確認
             string file_path = CONST.SD_OP_DIR_NAME + "\\" + Msr.BuilNameList[ListNo] + CONST.AIR_ENV_ON_OFF_FILE + "." + CONST.WORK_EXTENSION;
-            string str = "OpbFileClass:FileDelete:削除フルパス[" + file_path + "]";
             try
             {
                 File.Delete(file_path);

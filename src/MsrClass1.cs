@@ -53,8 +53,6 @@ namespace CS02
                                                      {"          ","-99999","0.08"},//ビル温度差 deg
                                                      {"          ","0.1","99999"}//騒音
                                                    };
-            string[,] array = Default;
-
             // Array.Resize creates the array when it is null and keeps existing elements, but the
             // loop below overwrites all 14.
             Array.Resize(ref Msr.Bl2.EquipName, 14); //全装置種類数
@@ -64,11 +62,11 @@ namespace CS02
             //１列目が装置名,２列目が下限値,３列目が上限値
             for (int i = 0; i < 14; i++)
             {
-                Msr.Bl2.EquipName[i] = array[i, 0];
+                Msr.Bl2.EquipName[i] = Default[i, 0];
                 // Double.Parse uses the current culture, so these strings rely on "." being its
                 // decimal separator. For example, "-99999" → -99999.0.
-                Msr.Bl2.LowerLimit[i] = Double.Parse(array[i, 1]);
-                Msr.Bl2.UpperLimit[i] = Double.Parse(array[i, 2]);
+                Msr.Bl2.LowerLimit[i] = Double.Parse(Default[i, 1]);
+                Msr.Bl2.UpperLimit[i] = Double.Parse(Default[i, 2]);
             }
         }
     }
