@@ -119,27 +119,27 @@ namespace CS02
         {
         	// サイクル監視
             // 現在値
-            Array.Resize<double>(ref Msr.Now, 12);
-            for (int i = 0; i < 12; i++)
+            Array.Resize<double>(ref Msr.Now, (int)MsrItemEnum.ENUM_MAX);
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 lock (Msr.NowLock)
                 {
                     Msr.Now[i] = 99999.0;
                 }
             }
-            Array.Resize<double>(ref Msr.Disp, 12);
-            for (int i = 0; i < 12; i++)
+            Array.Resize<double>(ref Msr.Disp, (int)MsrItemEnum.ENUM_MAX);
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 Msr.Disp[i] = 99999.0;
             }
             
             // ベースライン（比較）
-            Array.Resize<double>(ref Msr.Acc, 12);
+            Array.Resize<double>(ref Msr.Acc, (int)MsrItemEnum.ENUM_MAX);
 			
 			// 機器名称（上下範囲付き）
-            Array.Resize<string>(ref Msr.Bl2.EquipName, 14);
-            Array.Resize<double>(ref Msr.Bl2.UpperLimit, 14);
-            Array.Resize<double>(ref Msr.Bl2.LowerLimit, 14);
+            Array.Resize<string>(ref Msr.Bl2.EquipName, (int)EquipItemEnum.ENUM_MAX);
+            Array.Resize<double>(ref Msr.Bl2.UpperLimit, (int)EquipItemEnum.ENUM_MAX);
+            Array.Resize<double>(ref Msr.Bl2.LowerLimit, (int)EquipItemEnum.ENUM_MAX);
             
             // シミュレーション値
             MsrVarInitSim();
@@ -153,7 +153,7 @@ namespace CS02
             Array.Resize<int>(ref Msr.Opb.Weather, 3);
             // 記録対象No（気象）
             
-            Array.Resize<int>(ref Msr.AirEnv.OnOff, 12);
+            Array.Resize<int>(ref Msr.AirEnv.OnOff, (int)MsrItemEnum.ENUM_MAX);
             // 記録対象No（空環）
             
             Array.Resize<string>(ref Msr.Opb.Person, 3);
@@ -186,7 +186,7 @@ namespace CS02
             Msr.WeatherStr[14] = "雨時々曇り";
             Msr.WeatherStr[15] = "    ";
             
-            Array.Resize<string>(ref Msr.DataFormat, 14);
+            Array.Resize<string>(ref Msr.DataFormat, (int)EquipItemEnum.ENUM_MAX);
             Msr.DataFormat[0]  = "0.0";
             Msr.DataFormat[1]  = "0.0";
             Msr.DataFormat[2]  = "0.00";
@@ -203,7 +203,7 @@ namespace CS02
             Msr.DataFormat[13] = "0.0";
             // データフォーマット
 
-            Array.Resize<string>(ref Msr.Descript, 14);
+            Array.Resize<string>(ref Msr.Descript, (int)EquipItemEnum.ENUM_MAX);
             Msr.Descript[0]  = "温度";
             Msr.Descript[1]  = "湿度";
             Msr.Descript[2]  = "風速";
@@ -220,7 +220,7 @@ namespace CS02
             Msr.Descript[13] = "塩素";
             // 名称
             
-            Array.Resize<string>(ref Msr.Units, 14);
+            Array.Resize<string>(ref Msr.Units, (int)EquipItemEnum.ENUM_MAX);
             Msr.Units[0] = "℃";
             Msr.Units[1] = "%RH";
             Msr.Units[2] = "m/sec";
@@ -238,7 +238,7 @@ namespace CS02
 			// 単位
 			
 			// 測定値用
-            Array.Resize<string>(ref Msr.BatteryBmpNameList, 7);
+            Array.Resize<string>(ref Msr.BatteryBmpNameList, (int)BatteryEnum.ENUM_MAX);
             Msr.BatteryBmpNameList[6] = "icon_battery_00.bmp";
             Msr.BatteryBmpNameList[5] = "icon_battery_01.bmp";
             Msr.BatteryBmpNameList[4] = "icon_battery_02.bmp";
@@ -246,8 +246,8 @@ namespace CS02
             Msr.BatteryBmpNameList[2] = "icon_battery_04.bmp";
             Msr.BatteryBmpNameList[1] = "icon_battery_05.bmp";
             Msr.BatteryBmpNameList[0] = "icon_battery_06.bmp";
-            Array.Resize<IntPtr>(ref Msr.hBatteryBmp, 7);
-            for (int i = 0; i < 7; i++)
+            Array.Resize<IntPtr>(ref Msr.hBatteryBmp, (int)BatteryEnum.ENUM_MAX);
+            for (int i = 0; i < (int)BatteryEnum.ENUM_MAX; i++)
             {
                 try
                 {
@@ -268,7 +268,7 @@ namespace CS02
             }
             
             // 電池レベル
-            Array.Resize<int>(ref Msr.BatteryChkLevel, 7);
+            Array.Resize<int>(ref Msr.BatteryChkLevel, (int)BatteryEnum.ENUM_MAX);
             Msr.BatteryChkLevel[6] = 0;
             Msr.BatteryChkLevel[5] = 15;
             Msr.BatteryChkLevel[4] = 30;
@@ -295,9 +295,9 @@ namespace CS02
             }
             
             // 通常動作モード/setup2としての測定値
-            Array.Resize<double>(ref Normal.AvrVal, 12);
-            Array.Resize<double>(ref Normal.MaxVal, 12);
-            Array.Resize<double>(ref Normal.MinVal, 12);
+            Array.Resize<double>(ref Normal.AvrVal, (int)MsrItemEnum.ENUM_MAX);
+            Array.Resize<double>(ref Normal.MaxVal, (int)MsrItemEnum.ENUM_MAX);
+            Array.Resize<double>(ref Normal.MinVal, (int)MsrItemEnum.ENUM_MAX);
             Normal.Status = 0;
             // Rx630動作状態
             Msr.Rx630CurrentIdNum = "000";
@@ -305,10 +305,10 @@ namespace CS02
 			//
 			// 校正情報
 			//
-            Array.Resize<double>(ref Msr.Calib.RC, 11);
-            Array.Resize<double>(ref Msr.Calib.RM, 27);
-            Array.Resize<double>(ref Msr.Calib.WC, 11);
-            Array.Resize<double>(ref Msr.Calib.WM, 27);
+            Array.Resize<double>(ref Msr.Calib.RC, (int)Probe_RC_Recv_Enum.ENUM_MAX);
+            Array.Resize<double>(ref Msr.Calib.RM, (int)Probe_RM_Recv_Enum.ENUM_MAX);
+            Array.Resize<double>(ref Msr.Calib.WC, (int)Probe_WC_Send_Enum.ENUM_MAX);
+            Array.Resize<double>(ref Msr.Calib.WM, (int)Probe_WM_Send_Enum.ENUM_MAX);
 			Msr.Calib.WC_SendSq = 0;
 			Msr.Calib.WC_RecvSts = 0;
 			Msr.Calib.WM_SendSq = 0;
@@ -377,7 +377,7 @@ namespace CS02
         //---------------------------------------------------------------
         private void MsrVarInitSim()
         {
-            Array.Resize<double>(ref Msr.Sim,12);
+            Array.Resize<double>(ref Msr.Sim,(int)MsrItemEnum.ENUM_MAX);
             Msr.Sim[0]  =  22.5;// 温度
 			Msr.Sim[1]  =  55.0;// 湿度
 			Msr.Sim[2]  =   0.25;// 風速
@@ -411,11 +411,11 @@ namespace CS02
 			double NowDatum;
             lock (Msr.NowLock)
 			{
-				NowDatum = Msr.Now[8];
+				NowDatum = Msr.Now[(int)MsrItemEnum.RADIATION_TEMPERATURE];
 				if(-99999.0<NowDatum && NowDatum<99999.0 && !double.IsNaN(NowDatum))
 				{
-					Msr.Now[10]=Get_MeasureData_PMV(Msr.Now[0],Msr.Now[8],Msr.Now[2],Msr.Now[1], Msr.CalibRem.Clo, Msr.CalibRem.Met);
-					Msr.Now[11]=Get_MeasureData_PPD(Msr.Now[10]);
+					Msr.Now[(int)MsrItemEnum.PMV]=Get_MeasureData_PMV(Msr.Now[(int)MsrItemEnum.TEMPERATURE],Msr.Now[(int)MsrItemEnum.RADIATION_TEMPERATURE],Msr.Now[(int)MsrItemEnum.INDSPEED],Msr.Now[(int)MsrItemEnum.HUMIDITY], Msr.CalibRem.Clo, Msr.CalibRem.Met);
+					Msr.Now[(int)MsrItemEnum.PPD]=Get_MeasureData_PPD(Msr.Now[(int)MsrItemEnum.PMV]);
 				}
 			}
 	        
@@ -431,7 +431,7 @@ namespace CS02
 			Temp *= 0.4;
 			Temp += 1.0;
 			
-			for(int i=0;i<10;i++)
+			for(int i=0;i<(int)MsrItemEnum.PMV;i++)
 			{
                 lock (Msr.NowLock)
 				{
@@ -843,20 +843,20 @@ namespace CS02
         	if(	1 == Normal.Status ||
 				1 == Msr.Status)
 			{
-				Msr.Rx630SendCmd = 0;
+				Msr.Rx630SendCmd = (int)Msr.Rx630SendCmdClass.ReadMeasureData;
 				Timer1_SerialPortCmdSend(Msr.Rx630SendCmd,"001");
                 System.Threading.Thread.Sleep(100);
-				Msr.Rx630SendCmd = 0;
+				Msr.Rx630SendCmd = (int)Msr.Rx630SendCmdClass.ReadMeasureData;
 				Timer1_SerialPortCmdSend(Msr.Rx630SendCmd,"002");
                 System.Threading.Thread.Sleep(100);
-				Msr.Rx630SendCmd = 0;
+				Msr.Rx630SendCmd = (int)Msr.Rx630SendCmdClass.ReadMeasureData;
 				Timer1_SerialPortCmdSend(Msr.Rx630SendCmd,"003");
 			}
         	// 校正動作時
 			else if(
 				1 == Calib.Status)
 			{
-				Msr.Rx630SendCmd = 0;
+				Msr.Rx630SendCmd = (int)Msr.Rx630SendCmdClass.ReadMeasureData;
 				Timer1_SerialPortCmdSend(Msr.Rx630SendCmd,"002");
 			}
         	else{
@@ -1091,18 +1091,18 @@ namespace CS02
 			SendStr += ",";
 			if(SendStr.Substring(2, 3) == "001"){
 				if(0 == Msr.CalibRem.AirPressureFlag){
-					SendStr += (1013.0).ToString("0.00");
+					SendStr += CONST.AIR_PRESSURE_SECURE.ToString(CONST.AIR_PRESSURE_STR_FORMAT);
 					SendStr += ",0";
 				}else{
-					SendStr += Msr.CalibRem.AirPressure.ToString("0.00");
+					SendStr += Msr.CalibRem.AirPressure.ToString(CONST.AIR_PRESSURE_STR_FORMAT);
 					SendStr += ",2";
 				}
 			}else{
 				if(0 == Msr.CalibRem.AirPressureFlag){
-					SendStr += (1013.0).ToString("0.00");
+					SendStr += CONST.AIR_PRESSURE_SECURE.ToString(CONST.AIR_PRESSURE_STR_FORMAT);
 					SendStr += ",0";
 				}else{
-					SendStr += Msr.CalibRem.AirPressure.ToString("0.00");
+					SendStr += Msr.CalibRem.AirPressure.ToString(CONST.AIR_PRESSURE_STR_FORMAT);
 					SendStr += ",2";
 				}
 			}
@@ -1169,7 +1169,7 @@ namespace CS02
 					}catch (System.IndexOutOfRangeException){
 						lock (Msr.NowLock)
 						{
-							Msr.Now[2] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.INDSPEED] = 99999.0;
 						}
 						return;
 					}
@@ -1177,7 +1177,7 @@ namespace CS02
 						case 0:	// 風速
 							lock (Msr.NowLock)
 							{
-								Msr.Now[2] = Val;
+								Msr.Now[(int)MsrItemEnum.INDSPEED] = Val;
 							}
 							TmpStr1 = "風速[" + Val.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr1);
@@ -1206,10 +1206,10 @@ namespace CS02
 					}catch (System.IndexOutOfRangeException){
 						lock (Msr.NowLock)
 						{
-							Msr.Now[0] = 99999.0;
-							Msr.Now[1] = 99999.0;
-							Msr.Now[4] = 99999.0;
-							Msr.Now[3] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.TEMPERATURE] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.HUMIDITY] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.CO_GASS] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.CO2_GASS] = 99999.0;
 						}
 						return;
 					}
@@ -1217,28 +1217,28 @@ namespace CS02
 						case 0:	// 温度
 							lock (Msr.NowLock)
 							{
-								Msr.Now[0] = Val;
+								Msr.Now[(int)MsrItemEnum.TEMPERATURE] = Val;
 							}
 							TmpStr2 += "温度[" + Val.ToString() + "]\r\n";
 							break;
 						case 1:	// 湿度
 							lock (Msr.NowLock)
 							{
-								Msr.Now[1] = Val;
+								Msr.Now[(int)MsrItemEnum.HUMIDITY] = Val;
 							}
 							TmpStr2 += "湿度[" + Val.ToString() + "]\r\n";
 							break;
 						case 2:	// ＣＯ
 							lock (Msr.NowLock)
 							{
-								Msr.Now[4] = Val;
+								Msr.Now[(int)MsrItemEnum.CO_GASS] = Val;
 							}
 							TmpStr2 += "ＣＯ[" + Val.ToString() + "]\r\n";
 							break;
 						case 3:	// ＣＯ２
 							lock (Msr.NowLock)
 							{
-								Msr.Now[3] = Val;
+								Msr.Now[(int)MsrItemEnum.CO2_GASS] = Val;
 							}
 							TmpStr2 += "ＣＯ２[" + Val.ToString() + "]\r\n";
 							break;
@@ -1260,47 +1260,47 @@ namespace CS02
 					}catch (System.IndexOutOfRangeException){
 						lock (Msr.NowLock)
 						{
-							Msr.Now[7] = 99999.0;
-							Msr.Now[6] = 99999.0;
-							Msr.Now[8] = 99999.0;
-							Msr.Now[9] = 99999.0;
-							Msr.Now[5] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.NOISE] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.ILLUMINATION] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.RADIATION_TEMPERATURE] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.FLOOR_TEMPERATURE] = 99999.0;
+							Msr.Now[(int)MsrItemEnum.DUST] = 99999.0;
 						}
 						return;
 					}
 					switch(i){
 						case 0:	// 外部入力１（騒音）
-							Conv = Msr.Regist1.ExternalDeviceInputSetting[0].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[0].Offset;
+							Conv = Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.NOISE].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.NOISE].Offset;
 							lock (Msr.NowLock)
 							{
-								Msr.Now[7] = Conv;
+								Msr.Now[(int)MsrItemEnum.NOISE] = Conv;
 							}
 							TmpStr3 = "DATA1[" + Val.ToString() + "][" + Conv.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr3);
 							break;
 						case 1:	// 外部入力２（照度）
-							Conv = Msr.Regist1.ExternalDeviceInputSetting[1].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[1].Offset;
+							Conv = Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.ILLUMINATION].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.ILLUMINATION].Offset;
 							lock (Msr.NowLock)
 							{
-								Msr.Now[6] = Conv;
+								Msr.Now[(int)MsrItemEnum.ILLUMINATION] = Conv;
 							}
 							TmpStr3 = "DATA2[" + Val.ToString() + "][" + Conv.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr3);
 							break;
 						case 2:	// 外部入力３（輻射温度）
-							Conv = Msr.Regist1.ExternalDeviceInputSetting[2].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[2].Offset;
+							Conv = Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.RADIATION_TEMPERATURE].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.RADIATION_TEMPERATURE].Offset;
 							lock (Msr.NowLock)
 							{
-								Msr.Now[8] = Conv;
+								Msr.Now[(int)MsrItemEnum.RADIATION_TEMPERATURE] = Conv;
 							}
 							TmpStr3 = "DATA3[" + Val.ToString() + "][" + Conv.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr3);
 							break;
 						case 3:	// 外部入力４（床上温度）
-							Conv = Msr.Regist1.ExternalDeviceInputSetting[3].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[3].Offset;
+							Conv = Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.FLOOR_TEMPERATURE].Gain * Val + Msr.Regist1.ExternalDeviceInputSetting[(int)ExternalDeviceEnum.FLOOR_TEMPERATURE].Offset;
 							lock (Msr.NowLock)
 							{
-								Msr.Now[9] = Conv;
+								Msr.Now[(int)MsrItemEnum.FLOOR_TEMPERATURE] = Conv;
 							}
 							TmpStr3 = "DATA4[" + Val.ToString() + "][" + Conv.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr3);
@@ -1312,7 +1312,7 @@ namespace CS02
 							}
 							lock (Msr.NowLock)
 							{
-								Msr.Now[5] = Conv;
+								Msr.Now[(int)MsrItemEnum.DUST] = Conv;
 							}
 							TmpStr3 = "DATA5[" + Val.ToString() + "][" + Conv.ToString() + "]\r\n";
 							Msr.DebugSendQue.Enqueue(TmpStr3);
@@ -1329,13 +1329,13 @@ namespace CS02
 		//---------------------------------------------------------------
 		private bool Rx630SendCmdWC(ref string SendStr)
 		{
-			for(int i = 0; i < 11; i++){
+			for(int i = 0; i < (int)Probe_WC_Send_Enum.ENUM_MAX; i++){
 				Msr.Calib.WC[i] = Msr.Calib.RC[i];
 			}
-			Msr.Calib.WC[6] = Msr.Calib.CO2_Send_Gain;
-			Msr.Calib.WC[7] = Msr.Calib.CO2_Send_Offset;
+			Msr.Calib.WC[(int)Probe_WC_Send_Enum.FACTOR_A_GAIN] = Msr.Calib.CO2_Send_Gain;
+			Msr.Calib.WC[(int)Probe_WC_Send_Enum.FACTOR_B_OFFSET] = Msr.Calib.CO2_Send_Offset;
 			
-			for(int i = 0; i < 11; i++){
+			for(int i = 0; i < (int)Probe_WC_Send_Enum.ENUM_MAX; i++){
 				string ValStr = null;
 				try{
 					ValStr = Msr.Calib.WC[i].ToString();
@@ -1343,7 +1343,7 @@ namespace CS02
 					SendStr = null;
 					return false;
 				}
-				if(6 == i || 7 == i || 8 == i){
+				if((int)Probe_WC_Send_Enum.FACTOR_A_GAIN == i || (int)Probe_WC_Send_Enum.FACTOR_B_OFFSET == i || (int)Probe_WC_Send_Enum.TEMPERATURE_FACTOR_A == i){
 					SendStr += ";";
 				}else{
 					SendStr += ",";
@@ -1360,13 +1360,13 @@ namespace CS02
 		//---------------------------------------------------------------
 		private bool Rx630SendCmdWM(ref string SendStr)
 		{
-			for(int i = 0; i < 27; i++){
+			for(int i = 0; i < (int)Probe_WM_Send_Enum.ENUM_MAX; i++){
 				Msr.Calib.WM[i] = Msr.Calib.RM[i];
 			}
-			Msr.Calib.WM[1] = Msr.Calib.CO_Send_Gain;
-			Msr.Calib.WM[2] = Msr.Calib.CO_Send_Offset;
+			Msr.Calib.WM[(int)Probe_WM_Send_Enum.FACTOR_A_GAIN] = Msr.Calib.CO_Send_Gain;
+			Msr.Calib.WM[(int)Probe_WM_Send_Enum.FACTOR_B_OFFSET] = Msr.Calib.CO_Send_Offset;
 			
-			for(int i = 0; i < 27; i++){
+			for(int i = 0; i < (int)Probe_WM_Send_Enum.ENUM_MAX; i++){
 				string ValStr = null;
 				try{
 					ValStr = Msr.Calib.WM[i].ToString();
@@ -1374,7 +1374,7 @@ namespace CS02
 					SendStr = null;
 					return false;
 				}
-				if(1 == i || 2 == i || 3 == i){
+				if((int)Probe_WM_Send_Enum.FACTOR_A_GAIN == i || (int)Probe_WM_Send_Enum.FACTOR_B_OFFSET == i || (int)Probe_WM_Send_Enum.TEMPERATURE_FACTOR_A_MINUS40 == i){
 					SendStr += ";";
 				}else{
 					SendStr += ",";
@@ -1396,10 +1396,10 @@ namespace CS02
 			}
 			string RcvDataStr2 = s.Replace(";" , ",");
 			string[] ArrayStr1 = RcvDataStr2.Split(',');
-			if(ArrayStr1.Length != 11){
+			if(ArrayStr1.Length != (int)Probe_RC_Recv_Enum.ENUM_MAX){
 				return;
 			}
-			for(int i = 0; i < 11; i++){
+			for(int i = 0; i < (int)Probe_RC_Recv_Enum.ENUM_MAX; i++){
 				double Val;
 				try{
 					Val = double.Parse(ArrayStr1[i]);
@@ -1408,8 +1408,8 @@ namespace CS02
 				}
 				Msr.Calib.RC[i] = Val;
 			}
-			Msr.Calib.CO2_Recv_Gain = Msr.Calib.RC[6];
-			Msr.Calib.CO2_Recv_Offset = Msr.Calib.RC[7];
+			Msr.Calib.CO2_Recv_Gain = Msr.Calib.RC[(int)Probe_RC_Recv_Enum.FACTOR_A_GAIN];
+			Msr.Calib.CO2_Recv_Offset = Msr.Calib.RC[(int)Probe_RC_Recv_Enum.FACTOR_B_OFFSET];
 		}
 
 		//---------------------------------------------------------------
@@ -1424,10 +1424,10 @@ namespace CS02
 			}
 			string RcvDataStr2 = s.Replace(";" , ",");
 			string[] ArrayStr1 = RcvDataStr2.Split(',');
-			if(ArrayStr1.Length != 27){
+			if(ArrayStr1.Length != (int)Probe_RM_Recv_Enum.ENUM_MAX){
 				return;
 			}
-			for(int i = 0; i < 27; i++){
+			for(int i = 0; i < (int)Probe_RM_Recv_Enum.ENUM_MAX; i++){
 				double Val;
 				try{
 					Val = double.Parse(ArrayStr1[i]);
@@ -1436,8 +1436,8 @@ namespace CS02
 				}
 				Msr.Calib.RM[i] = Val;
 			}
-			Msr.Calib.CO_Recv_Gain = Msr.Calib.RM[1];
-			Msr.Calib.CO_Recv_Offset = Msr.Calib.RM[2];
+			Msr.Calib.CO_Recv_Gain = Msr.Calib.RM[(int)Probe_RM_Recv_Enum.FACTOR_A_GAIN];
+			Msr.Calib.CO_Recv_Offset = Msr.Calib.RM[(int)Probe_RM_Recv_Enum.FACTOR_B_OFFSET];
 		}
 
 		
@@ -1460,39 +1460,39 @@ namespace CS02
 				Msr.DebugSendQue.Enqueue(i.ToString() + ":" + TmpStr + "\r\n");
 				i++;
 			}
-        	if(ArrayStr1.Length != 22){
+        	if(ArrayStr1.Length != (int)Probe_RS_Recv_Enum.ENUM_MAX){
 				return;
 			}
 			
 			Double TmpDbl = 99999.0;
 			string DataStr = RcvDataStr2;
-			for(	int i2 = 0; i2 < 22; i2++){
+			for(	int i2 = 0; i2 < (int)Probe_RS_Recv_Enum.ENUM_MAX; i2++){
 				switch(i2){
-					case 0:	// 年
-					case 1:	// 月
-					case 2:	// 日
-					case 3:	// 器ＩＤ
-					case 7:	// アナ１・単位
-					case 11:	// アナ２・単位
-					case 14:	// アナ３・単位
-					case 17:	// アナ４・単位
-					case 21:	// ダスト・単位
+					case (int)Probe_RS_Recv_Enum.CALENDAR_YEAR:	// 年
+					case (int)Probe_RS_Recv_Enum.CALENDAR_MONTH:	// 月
+					case (int)Probe_RS_Recv_Enum.CALENDAR_DAY:	// 日
+					case (int)Probe_RS_Recv_Enum.DUST_METER_NUMBER:	// 器ＩＤ
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_UNIT_SETTING:	// アナ１・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_UNIT_SETTING:	// アナ２・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_UNIT_SETTING:	// アナ３・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_UNIT_SETTING:	// アナ４・単位
+					case (int)Probe_RS_Recv_Enum.DUST_METER_UNIT_SETTING:	// ダスト・単位
 						DataStr = ArrayStr1[i2];
 						break;
 					
-					case 4:	// アナ１・ゲイン
-					case 5:	// アナ１・オフセット
-					case 6:	// アナ１・係数
-					case 8:	// アナ２・ゲイン
-					case 9:	// アナ２・オフセット
-					case 10:	// アナ２・係数
-					case 12:	// アナ３・ゲイン
-					case 13:	// アナ３・オフセット
-					case 15:	// アナ４・ゲイン
-					case 16:	// アナ４・オフセット
-					case 18:	// ダスト・ゲイン
-					case 19:	// ダスト・オフセット
-					case 20:	// ダスト・係数
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_GAIN:	// アナ１・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_OFFSET:	// アナ１・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_CONVERSION_FACTOR:	// アナ１・係数
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_GAIN:	// アナ２・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_OFFSET:	// アナ２・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_CONVERSION_FACTOR:	// アナ２・係数
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_GAIN:	// アナ３・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_OFFSET:	// アナ３・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_GAIN:	// アナ４・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_OFFSET:	// アナ４・オフセット
+					case (int)Probe_RS_Recv_Enum.DUST_METER_GAIN:	// ダスト・ゲイン
+					case (int)Probe_RS_Recv_Enum.DUST_METER_OFFSET:	// ダスト・オフセット
+					case (int)Probe_RS_Recv_Enum.DUST_METER_CONVERSION_FACTOR:	// ダスト・係数
 						try{
 							TmpDbl = double.Parse(ArrayStr1[i2]);
 						}catch (System.FormatException){
@@ -1502,75 +1502,75 @@ namespace CS02
 					}
 				
 				switch(i2){
-					case 0:	// 年
+					case (int)Probe_RS_Recv_Enum.CALENDAR_YEAR:	// 年
 						Msr.Calib.RS_CalendarYear = DataStr;
 						break;
-					case 1:	// 月
+					case (int)Probe_RS_Recv_Enum.CALENDAR_MONTH:	// 月
 						Msr.Calib.RS_CalendarMonth = DataStr;
 						break;
-					case 2:	// 日
+					case (int)Probe_RS_Recv_Enum.CALENDAR_DAY:	// 日
 						Msr.Calib.RS_CalendarDay = DataStr;
 						break;
-					case 3:	// 器ＩＤ
+					case (int)Probe_RS_Recv_Enum.DUST_METER_NUMBER:	// 器ＩＤ
 						Msr.Calib.RS_DustMeterNumber = DataStr;
 						break;
 					
-					case 4:	// アナ１・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_GAIN:	// アナ１・ゲイン
 						Msr.Calib.RS_GeneralInput1Gain = TmpDbl;
 						break;
-					case 5:	// アナ１・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_OFFSET:	// アナ１・オフセット
 						Msr.Calib.RS_GeneralInput1Offset = TmpDbl;
 						break;
-					case 6:	// アナ１・係数
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_CONVERSION_FACTOR:	// アナ１・係数
 						Msr.Calib.RS_GeneralInput1ConversionFactor = TmpDbl;
 						break;
-					case 7:	// アナ１・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_1_UNIT_SETTING:	// アナ１・単位
 						Msr.Calib.RS_GeneralInput1UnitSetting = DataStr;
 						break;
 						
-					case 8:	// アナ２・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_GAIN:	// アナ２・ゲイン
 						Msr.Calib.RS_GeneralInput2Gain = TmpDbl;
 						break;
-					case 9:	// アナ２・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_OFFSET:	// アナ２・オフセット
 						Msr.Calib.RS_GeneralInput2Offset = TmpDbl;
 						break;
-					case 10:	// アナ２・係数
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_CONVERSION_FACTOR:	// アナ２・係数
 						Msr.Calib.RS_GeneralInput2ConversionFactor = TmpDbl;
 						break;
-					case 11:	// アナ２・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_2_UNIT_SETTING:	// アナ２・単位
 						Msr.Calib.RS_GeneralInput2UnitSetting = DataStr;
 						break;
 						
-					case 12:	// アナ３・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_GAIN:	// アナ３・ゲイン
 						Msr.Calib.RS_GeneralInput3Gain = TmpDbl;
 						break;
-					case 13:	// アナ３・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_OFFSET:	// アナ３・オフセット
 						Msr.Calib.RS_GeneralInput3Offset = TmpDbl;
 						break;
-					case 14:	// アナ３・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_3_UNIT_SETTING:	// アナ３・単位
 						Msr.Calib.RS_GeneralInput3UnitSetting = DataStr;
 						break;
 						
-					case 15:	// アナ４・ゲイン
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_GAIN:	// アナ４・ゲイン
 						Msr.Calib.RS_GeneralInput4Gain = TmpDbl;
 						break;
-					case 16:	// アナ４・オフセット
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_OFFSET:	// アナ４・オフセット
 						Msr.Calib.RS_GeneralInput4Offset = TmpDbl;
 						break;
-					case 17:	// アナ４・単位
+					case (int)Probe_RS_Recv_Enum.GENERAL_INPUT_4_UNIT_SETTING:	// アナ４・単位
 						Msr.Calib.RS_GeneralInput4UnitSetting = DataStr;
 						break;
 						
-					case 18:	// ダスト・ゲイン
+					case (int)Probe_RS_Recv_Enum.DUST_METER_GAIN:	// ダスト・ゲイン
 						Msr.Calib.RS_DustMeterGain = TmpDbl;
 						break;
-					case 19:	// ダスト・オフセット
+					case (int)Probe_RS_Recv_Enum.DUST_METER_OFFSET:	// ダスト・オフセット
 						Msr.Calib.RS_DustMeterOffset = TmpDbl;
 						break;
-					case 20:	// ダスト・係数
+					case (int)Probe_RS_Recv_Enum.DUST_METER_CONVERSION_FACTOR:	// ダスト・係数
 						Msr.Calib.RS_DustMeterConversionFactor = TmpDbl;
 						break;
-					case 21:	// ダスト・単位
+					case (int)Probe_RS_Recv_Enum.DUST_METER_UNIT_SETTING:	// ダスト・単位
 						Msr.Calib.RS_DustMeterUnitSetting = DataStr;
 						break;
 				}
@@ -1610,7 +1610,7 @@ namespace CS02
 			lock (Msr.NowLock)
 			{
 				D = Msr.Calib.RS_DustMeterOffset;
-				D -= Msr.Now[5] * 1000.0;
+				D -= Msr.Now[(int)MsrItemEnum.DUST] * 1000.0;
 				Msr.Calib.WS_DustMeterOffset = D;
 			}
 			Msr.Calib.WS_DustMeterConversionFactor = Msr.Calib.RS_DustMeterConversionFactor;
