@@ -93,10 +93,10 @@ namespace CS02
 
             switch(SelectFileKind)
             {
-                case 0:         //空気環境
+                case (int)DispFileKindEnum.LAW_MSR:         //空気環境
                     LawBuilSendUsbMgt();
                     break;
-                case 1:         //連続
+                case (int)DispFileKindEnum.REPEAT_MSR:         //連続
                     RepeatSendUsbMgt();
                     break;
             }
@@ -136,10 +136,10 @@ namespace CS02
 
             switch(SelectFileKind)
             {
-                case 0:         //空気環境
+                case (int)DispFileKindEnum.LAW_MSR:         //空気環境
                     LawBuilDeleteMgt();
                     break;
-                case 1:         //連続
+                case (int)DispFileKindEnum.REPEAT_MSR:         //連続
                     RepeatDeleteMgt();
                     break;
             }
@@ -313,10 +313,10 @@ namespace CS02
         {
             switch(SelectFileKind)
             {
-                case 0:         //空気環境
+                case (int)DispFileKindEnum.LAW_MSR:         //空気環境
                     LawBuilInitMgt();
                     break;
-                case 1:         //連続
+                case (int)DispFileKindEnum.REPEAT_MSR:         //連続
                     RepeatInitMgt();
                     break;
             }

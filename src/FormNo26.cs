@@ -199,7 +199,7 @@ namespace CS02
             this.Screen1.Init("輻射温度", this);
             // The settings file check runs before ItemDisp reads entry 2 from Msr.Regist1.
             new WorkFileClass().Regist1FilePresenceChk();
-            this.ItemDisp(2);
+            this.ItemDisp((int)ExternalDeviceEnum.RADIATION_TEMPERATURE);
             // Focus goes to the panel-off button so that no text box has focus when the screen
             // opens.
             this.PanelOffBtn.Focus();
@@ -241,7 +241,7 @@ namespace CS02
                 this.Screen1.KeyClickSound();
                 // Nothing is written unless the dialog returns 0 and every field passes
                 // ItemConvToVal. On failure the screen stays open.
-                if ((num == 0) && this.ItemConvToVal(2))
+                if ((num == 0) && this.ItemConvToVal((int)ExternalDeviceEnum.RADIATION_TEMPERATURE))
                 {
                     new WorkFileClass().Regist1FileWrite();
                     // The next screen is shown before this one closes, so a screen is always on

@@ -163,10 +163,10 @@ namespace CS02
             return (Gas == CarbonOxideGasEnum.CO2_GASS) ? "CO2" : "CO";
         }
 
-        // 測定値の番号（Now[3] CO2、Now[4] CO）
+        // 測定値の番号（MsrItemEnum の CO2、CO）
         private int NowIndex()
         {
-            return (Gas == CarbonOxideGasEnum.CO2_GASS) ? 3 : 4;
+            return (Gas == CarbonOxideGasEnum.CO2_GASS) ? (int)MsrItemEnum.CO2_GASS : (int)MsrItemEnum.CO_GASS;
         }
 
         private void SendSqSet(int Sq)

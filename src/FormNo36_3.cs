@@ -153,11 +153,11 @@ namespace CS02
                 double Val;
                 lock (Msr.NowLock)
                 {
-                    Val = Msr.Now[5];
+                    Val = Msr.Now[(int)MsrItemEnum.DUST];
                 }
                 TickCnt++;
                 label2.Text = "ZERO調整中です。ゴムキャップを付けたまま、しばらくお待ちください。\r\n"
-                    + "粉じん " + ((Val == 99999.0) ? "----" : Val.ToString(Msr.DataFormat[5])) + " " + Msr.Units[5]
+                    + "粉じん " + ((Val == 99999.0) ? "----" : Val.ToString(Msr.DataFormat[(int)MsrItemEnum.DUST])) + " " + Msr.Units[(int)MsrItemEnum.DUST]
                     + "　残り " + ((SETTLE_TICKS - TickCnt) / 2).ToString() + " 秒";
                 if (TickCnt < SETTLE_TICKS)
                     return;

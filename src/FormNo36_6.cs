@@ -175,12 +175,12 @@ namespace CS02
             double Val;
             lock (Msr.NowLock)
             {
-                Val = Msr.Now[5];
+                Val = Msr.Now[(int)MsrItemEnum.DUST];
             }
             if (Val == 99999.0)
                 label3.Text = "----";
             else
-                label3.Text = Val.ToString(Msr.DataFormat[5]) + " " + Msr.Units[5];
+                label3.Text = Val.ToString(Msr.DataFormat[(int)MsrItemEnum.DUST]) + " " + Msr.Units[(int)MsrItemEnum.DUST];
         }
 
         //【完了】

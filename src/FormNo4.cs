@@ -342,7 +342,7 @@ namespace CS02
             // FloorHistory holds 300 slots per round, indexed as location + 300 * round; location
             // 5 in the second round (TimesNum 1) is slot 305. Here 2 means measured and 4
             // cancelled.
-            if (Msr.Opb.FloorHistory[Msr.FloorNum + 300 * Msr.Opb.TimesNum] == 2)	//測定済みだったら	(2)測定済　(4)中止
+            if (Msr.Opb.FloorHistory[Msr.FloorNum + CONST.FLOOR_VOL_MAX * Msr.Opb.TimesNum] == 2)	//測定済みだったら	(2)測定済　(4)中止
             {
                 FormMbox2 Mbox = new FormMbox2("既に測定しています。", "再測定しますか？");
                 Mbox.ShowDialog();
@@ -496,14 +496,14 @@ namespace CS02
                 str[1] = Msr.Bl2.FloorName[i];
                 listView1.Items.Add(new ListViewItem(str));
 
-                if (Msr.Opb.FloorHistory[i + 300 * Msr.Opb.TimesNum] == 2)		//(2)測定済　(4)中止
+                if (Msr.Opb.FloorHistory[i + CONST.FLOOR_VOL_MAX * Msr.Opb.TimesNum] == 2)		//(2)測定済　(4)中止
                 {
                     // Items[i] matches location i only because the list was cleared above and one
                     // item is added per location.
                     listView1.Items[i].ForeColor = Color.White;
                     listView1.Items[i].BackColor = Color.SeaGreen;
                 }
-                if (Msr.Opb.FloorHistory[i + 300 * Msr.Opb.TimesNum] == 4)
+                if (Msr.Opb.FloorHistory[i + CONST.FLOOR_VOL_MAX * Msr.Opb.TimesNum] == 4)
                 {
                     listView1.Items[i].ForeColor = Color.White;
                     listView1.Items[i].BackColor = Color.DarkGray;
@@ -702,7 +702,7 @@ namespace CS02
             }
             Msr.Opb.MeasurementCnt++;
 
-            Msr.Opb.FloorHistory[Msr.FloorNum + 300 * Msr.Opb.TimesNum] = 4;	//(2)測定済　(4)中止
+            Msr.Opb.FloorHistory[Msr.FloorNum + CONST.FLOOR_VOL_MAX * Msr.Opb.TimesNum] = 4;	//(2)測定済　(4)中止
             Msr.Opb.Person[Msr.Opb.TimesNum] = "";      //作業者名   '2020/08/04
 
             //================================================
@@ -797,7 +797,7 @@ namespace CS02
             {
                 // Only 0 counts as pending, so a cancelled location (4) completes a round just
                 // like a measured one (2).
-                HistoryData = Msr.Opb.FloorHistory[i + 300 * TimesNum];        //(2)測定済　(4)中止
+                HistoryData = Msr.Opb.FloorHistory[i + CONST.FLOOR_VOL_MAX * TimesNum];        //(2)測定済　(4)中止
                 if (HistoryData == 0)
                 {
                     return 0;									//全場所が済んでいない
@@ -821,7 +821,7 @@ namespace CS02
             {
                 for (FloorNum = 0; FloorNum <= FloorVol - 1; FloorNum++)
                 {
-                    HistoryData = Msr.Opb.FloorHistory[FloorNum + 300 * TimesNum];		//(2)測定済　(4)中止
+                    HistoryData = Msr.Opb.FloorHistory[FloorNum + CONST.FLOOR_VOL_MAX * TimesNum];		//(2)測定済　(4)中止
                     if (HistoryData == 0)
                     {
                         return 0;
@@ -881,9 +881,9 @@ namespace CS02
 
             // Returns true if any enabled probe has a reading other than 99999, not only when all
             // of them do. Disabled channels (0) are skipped.
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
-                if (Msr.AirEnv.OnOff[i] != 0)		//値が０の場合有効でない
+                if (Msr.AirEnv.OnOff[i] != (int)AIR_ENV_ON_OFF.OFF)		//値が０の場合有効でない
                 {
                     // Each reading is taken while holding Msr.NowLock.
                     lock (Msr.NowLock)

@@ -33,7 +33,7 @@ namespace CS02
             this.MenuJump = new System.Windows.Forms.PictureBox();
             this.BackJump = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ItemCheck = new System.Windows.Forms.CheckBox[12];
+            this.ItemCheck = new System.Windows.Forms.CheckBox[(int)MsrItemEnum.ENUM_MAX];
             this.SaveBtn = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -60,7 +60,7 @@ namespace CS02
             // 
             // ItemCheck（３列×４行、名称は Load で Msr.Descript から）
             // 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 this.ItemCheck[i] = new System.Windows.Forms.CheckBox();
                 this.ItemCheck[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 18F, System.Drawing.FontStyle.Bold);
@@ -126,7 +126,7 @@ namespace CS02
             // 選択中のビルの測定項目ON/OFFを読み込む（無ければ既定値で作成）
             AirEnvOnOffFileClass AirEnvOnOffFile = new AirEnvOnOffFileClass();
             AirEnvOnOffFile.FileRead(Msr.BuilCurrentNum);
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 ItemCheck[i].Text = Msr.Descript[i];
                 ItemCheck[i].Checked = (Msr.AirEnv.OnOff[i] != (int)AIR_ENV_ON_OFF.OFF);   //値が０の場合有効でない
@@ -157,7 +157,7 @@ namespace CS02
                 return;
             }
 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 Msr.AirEnv.OnOff[i] = ItemCheck[i].Checked ? (int)AIR_ENV_ON_OFF.ON : (int)AIR_ENV_ON_OFF.OFF;
             }

@@ -32,7 +32,7 @@ namespace CS02
         /// <summary>
         /// 表示欄ごとの測定項目番号（ONの項目を順に詰める）
         /// </summary>
-        private int[] ItemNo = new int[12];
+        private int[] ItemNo = new int[(int)MsrItemEnum.ENUM_MAX];
         private int ItemVol = 0;
 
         protected override void Dispose(bool disposing)
@@ -58,9 +58,9 @@ namespace CS02
             this.FloorLabel = new System.Windows.Forms.Label();
             this.TimesLabel = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.NameLabel = new System.Windows.Forms.Label[12];
-            this.ValueLabel = new System.Windows.Forms.Label[12];
-            this.UnitLabel = new System.Windows.Forms.Label[12];
+            this.NameLabel = new System.Windows.Forms.Label[(int)MsrItemEnum.ENUM_MAX];
+            this.ValueLabel = new System.Windows.Forms.Label[(int)MsrItemEnum.ENUM_MAX];
+            this.UnitLabel = new System.Windows.Forms.Label[(int)MsrItemEnum.ENUM_MAX];
             this.ConfirmBtn = new System.Windows.Forms.Button();
             this.DispTimer = new System.Windows.Forms.Timer(this.components);
             this.panel1.SuspendLayout();
@@ -153,7 +153,7 @@ namespace CS02
             // 
             // NameLabel / ValueLabel / UnitLabel（２列×６行、内容は Load で）
             // 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 int x = 10 + 392 * (i / 6);
                 int y = 8 + 46 * (i % 6);
@@ -247,9 +247,9 @@ namespace CS02
 
             // ONの測定項目（FormNo4 の測定開始で読込済）を順に表示欄へ
             ItemVol = 0;
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
-                if (Msr.AirEnv.OnOff[i] != 0)		//値が０の場合有効でない
+                if (Msr.AirEnv.OnOff[i] != (int)AIR_ENV_ON_OFF.OFF)		//値が０の場合有効でない
                 {
                     ItemNo[ItemVol] = i;
                     NameLabel[ItemVol].Text = Msr.Descript[i];
@@ -257,7 +257,7 @@ namespace CS02
                     ItemVol++;
                 }
             }
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
                 NameLabel[i].Visible = (i < ItemVol);
                 ValueLabel[i].Visible = (i < ItemVol);
@@ -323,16 +323,16 @@ namespace CS02
             }
             Msr.Opb.MeasurementCnt++;
 
-            Msr.Opb.FloorHistory[Msr.FloorNum + 300 * Msr.Opb.TimesNum] = 2;	//(2)測定済　(4)中止
+            Msr.Opb.FloorHistory[Msr.FloorNum + CONST.FLOOR_VOL_MAX * Msr.Opb.TimesNum] = 2;	//(2)測定済　(4)中止
             Msr.Opb.Person[Msr.Opb.TimesNum] = "";      //作業者名
 
             //================================================
             //確定値（測定時刻・人数は FormNo4 の測定開始でセット済）
             //================================================
             Msr.Opm.MsrHistory = 2;
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
             {
-                if (Msr.AirEnv.OnOff[i] != 0)		//値が０の場合有効でない
+                if (Msr.AirEnv.OnOff[i] != (int)AIR_ENV_ON_OFF.OFF)		//値が０の場合有効でない
                 {
                     lock (Msr.NowLock)
                     {

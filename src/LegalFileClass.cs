@@ -47,7 +47,7 @@ namespace CS02
                 {
                     for (int FloorNum = 0; FloorNum < FloorVol; FloorNum++)
                     {
-                        int History = Msr.Opb.FloorHistory[FloorNum + 300 * TimesNum];    //(2)測定済　(4)中止
+                        int History = Msr.Opb.FloorHistory[FloorNum + CONST.FLOOR_VOL_MAX * TimesNum];    //(2)測定済　(4)中止
                         if (History == 0)
                             continue;
                         // opm の無い場所は書かない
@@ -65,7 +65,7 @@ namespace CS02
                         FileOutData += Msr.Opm.OccuVol.ToString();
                         FileOutData += ",";
                         FileOutData += Msr.Opm.SmokerVol.ToString();
-                        for (int i = 0; i < 12; i++)
+                        for (int i = 0; i < (int)MsrItemEnum.ENUM_MAX; i++)
                         {
                             FileOutData += ",";
                             FileOutData += Msr.Opm.ConfirmData[i].ToString(Msr.DataFormat[i]);

@@ -76,7 +76,7 @@ namespace CS02
             Msr.Opb.TimesNum = 0;
             for (int i = 0; i < Msr.Opb.Weather.Length; i++)
             {
-                Msr.Opb.Weather[i] = 15;
+                Msr.Opb.Weather[i] = (int)WeatherEnum.MISSING;
                 Msr.Opb.Person[i] = null;
             }
             // The start time is the device clock at the moment the file is created.

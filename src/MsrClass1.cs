@@ -55,12 +55,12 @@ namespace CS02
                                                    };
             // Array.Resize creates the array when it is null and keeps existing elements, but the
             // loop below overwrites all 14.
-            Array.Resize(ref Msr.Bl2.EquipName, 14); //全装置種類数
-            Array.Resize(ref Msr.Bl2.LowerLimit, 14); //全装置種類数
-            Array.Resize(ref Msr.Bl2.UpperLimit, 14); //全装置種類数
+            Array.Resize(ref Msr.Bl2.EquipName, (int)EquipItemEnum.ENUM_MAX); //全装置種類数
+            Array.Resize(ref Msr.Bl2.LowerLimit, (int)EquipItemEnum.ENUM_MAX); //全装置種類数
+            Array.Resize(ref Msr.Bl2.UpperLimit, (int)EquipItemEnum.ENUM_MAX); //全装置種類数
 
             //１列目が装置名,２列目が下限値,３列目が上限値
-            for (int i = 0; i < 14; i++)
+            for (int i = 0; i < (int)EquipItemEnum.ENUM_MAX; i++)
             {
                 Msr.Bl2.EquipName[i] = Default[i, 0];
                 // Double.Parse uses the current culture, so these strings rely on "." being its

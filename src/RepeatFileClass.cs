@@ -88,12 +88,12 @@ namespace CS02
             strLine += ",";
             strLine += Msr.Regist1.TimesSetting.ToString();
             strLine += "\r\n";
-            // The hard-coded 5 is the DUST index in both item enums. The last item ends the row
-            // with CRLF instead of a comma, so no row has a trailing separator.
-            for (int Item1Cnt = 0; Item1Cnt <= 5; Item1Cnt++)
+            // The last item ends the row with CRLF instead of a comma, so no row has a trailing
+            // separator.
+            for (int Item1Cnt = (int)MsrItemEnum.TEMPERATURE; Item1Cnt <= (int)MsrItemEnum.DUST; Item1Cnt++)
             {
                 strLine += Msr.Regist1.OnOffSetting[Item1Cnt].ToString();
-                if (Item1Cnt == 5)
+                if (Item1Cnt == (int)MsrItemEnum.DUST)
                 {
                     strLine += "\r\n";
                     break;
@@ -113,7 +113,7 @@ namespace CS02
 
             // EquipItemEnum indexes line up with the MsrItemEnum indexes used elsewhere only
             // because both enums share values 0 to 11.
-            for (int Item1Cnt = 0; Item1Cnt <= (int)EquipItemEnum.DUST; Item1Cnt++)
+            for (int Item1Cnt = (int)EquipItemEnum.TEMPERATURE; Item1Cnt <= (int)EquipItemEnum.DUST; Item1Cnt++)
             {
                 strLine += Msr.Units[Item1Cnt];
                 if (Item1Cnt == (int)EquipItemEnum.DUST)

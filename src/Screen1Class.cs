@@ -239,7 +239,7 @@ namespace CS02
 
             // 無効タイミング初期化
             KeyPushFlagOff();
-            Msr.led.SetLedStatus(2, Led.LedState.On);
+            Msr.led.SetLedStatus((int)LedEnum.LCD_PWM, Led.LedState.On);
         }
 
         // バックライトOFFまでの時間計測
@@ -274,7 +274,7 @@ namespace CS02
             {
                 // Channel 2 is switched along with the backlight state, here and in
                 // BackLightOff_Click.
-                Msr.led.SetLedStatus(2, Led.LedState.Off);
+                Msr.led.SetLedStatus((int)LedEnum.LCD_PWM, Led.LedState.Off);
                 BackLightOff.Visible = true;
                 // The header labels were brought to the front in Init, so the cover must come to
                 // the front again to lie above them.
@@ -284,7 +284,7 @@ namespace CS02
 
         private void BackLightOff_Click(object sender, EventArgs e)
         {
-            Msr.led.SetLedStatus(2, Led.LedState.On);
+            Msr.led.SetLedStatus((int)LedEnum.LCD_PWM, Led.LedState.On);
             BackLightOff.Visible = false;
             KeyClickSound();
         }
@@ -351,7 +351,7 @@ namespace CS02
                 timeSpan = DateTime.Now - Msr.ButtonDisableTime;
                 // This is checked each 0.5 s tick, so keys come back 1 to 1.5 s after
                 // KeyPushFlagOff. The title turning white shows that keys are accepted again.
-                if(timeSpan >= TimeSpan.FromSeconds(1.0f))
+                if(timeSpan >= TimeSpan.FromSeconds(CONST.BUTTON_DISABLE_TIME))
                 {
                     Msr.KeyPushEnable = true;
                     Line1.ForeColor = Color.White;
@@ -398,7 +398,7 @@ namespace CS02
             if (AcAdapterDetection())
             {
                 if (BattBmp.Image != null) BattBmp.Image.Dispose();
-                BattBmp.Image = Image.FromHbitmap(Msr.hBatteryBmp[0]);
+                BattBmp.Image = Image.FromHbitmap(Msr.hBatteryBmp[(int)BatteryEnum.LV_AC]);
                 ButteryFlg.Flg = false;
                 ButteryFlg.Flg10 = false;
                 ButteryFlg.Flg7 = false;
@@ -410,7 +410,7 @@ namespace CS02
 
             // The first level met wins, so BatteryChkLevel[1..6] must be in descending order.
             // Below every level the icon is left unchanged. Index 0 is kept for the AC image.
-            for(Int32 i = 1; i < 7; i++ )
+            for(Int32 i = (int)BatteryEnum.LV5; i < (int)BatteryEnum.ENUM_MAX; i++ )
             {
                 if (Capacity >= Msr.BatteryChkLevel[i])
                 {
@@ -524,9 +524,9 @@ namespace CS02
             // The click is made only when the setting equals 0. Output 3 is pulsed for about 1 ms.
             if (Msr.Regist1.KeyClickSoundEnable == 0)
             {
-                Msr.led.SetLedStatus(3, Led.LedState.On);
+                Msr.led.SetLedStatus((int)LedEnum.BUZZER1, Led.LedState.On);
                 Thread.Sleep(1);
-                Msr.led.SetLedStatus(3, Led.LedState.Off);
+                Msr.led.SetLedStatus((int)LedEnum.BUZZER1, Led.LedState.Off);
             }
             // This runs even with the click disabled, so every key routed here counts as activity
             // for the backlight timer.
